@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.ComponentModel;
+
+namespace Pritebex.DCWlan
+{
+	public class DCDeviceProperties : INotifyPropertyChanged
+	{
+        public string name;
+        public string friendlyName;
+        public string manufacturer;
+        public string deviceModel;
+        public Uri deviceUri;
+        public string category;
+        public string uuid;
+
+        private PropertyChangedEventHandler propertyChanged;
+
+        internal DCDeviceProperties(DCFDHelper.DCFDDevice fdDevice)
+		{
+			Exception ex = null;
+			name = fdDevice.name;
+			friendlyName = fdDevice.friendlyName;
+			manufacturer = fdDevice.manufacturer;
+			deviceModel = fdDevice.deviceModel;
+			category = fdDevice.catergory;
+			uuid = fdDevice.uuid;
+			try
+			{
+				if(fdDevice.deviceUri.Length > 0)
+					deviceUri = new Uri(fdDevice.deviceUri);
+			}
+			catch(Exception e)
+			{
+				ex = e;
+				Debug.WriteLine(ex.Message);
+			}
+		}
+
+
+
+
+		#region INotifyPropertyChanged Members
+
+		/// <summary>
+		/// Event raised when a property has been changed
+		/// </summary>
+		public virtual event PropertyChangedEventHandler PropertyChanged
+        {
+          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+          add { propertyChanged = (PropertyChangedEventHandler)Delegate.Combine(propertyChanged, value); }
+          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+          remove { propertyChanged = (PropertyChangedEventHandler)Delegate.Remove(propertyChanged, value); }
+        }
+
+		#endregion
+
+		#region Private Methods
+
+		private	void OnPropertyChanged (string name)
+		{
+			this.raise_PropertyChanged(this, new PropertyChangedEventArgs(name));
+		}
+        [System.Runtime.CompilerServices.SpecialName]
+        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) 
+        {
+           PropertyChangedEventHandler eh = null;
+           eh = this.propertyChanged;
+           if (eh != null) 
+            {
+                eh(value0, value1);
+            }
+        }
+
+		#endregion
+	}
+}

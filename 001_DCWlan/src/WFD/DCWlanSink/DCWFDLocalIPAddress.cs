@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.Net.Sockets;
+using System.Net;
+
+namespace Pritebex.DCWiFiDisplay
+{
+    public class DCWFDLocalIPAddress : DCWFDInfoSubElement
+    {
+        public Int32 Version;
+        public IPAddress ipAddress;
+
+        protected override Boolean InitObjectFromByteArray(Byte[] displayIEs, Int32 start, Int32 len)
+        {
+            Byte[] v4local = null;
+            Exception er = null;
+            String Tmp = null;
+
+            if (!CheckBufferSize(displayIEs, start, len))
+            {
+                return false;
+            }
+
+            UInt32 value = 0;
+            this.Version = (int) displayIEs[start++];
+
+            v4local = new byte[4];
+            v4local[0] = displayIEs[start++];
+            v4local[1] = displayIEs[start++];
+            v4local[2] = displayIEs[start++];
+            v4local[3] = displayIEs[start++];
+
+            try
+            {
+                this.ipAddress = new IPAddress(v4local);
+                Tmp = ipAddress.ToString();
+            }
+            catch (Exception e)
+            {
+                er = e;
+                Debug.WriteLine("Error when parsing LocalIPAddress:" + er.Message);
+            }
+            return true;
+        }
+
+        protected override void Reset()
+        {
+            this.Version = 1;
+            this.ipAddress = IPAddress.None;
+        }
+
+        public DCWFDLocalIPAddress(Byte[] source, Int32 start, Int32 len)
+            : base(5)
+        {
+            InitObjectFromByteArray(source, start, len);
+        }
+
+        public DCWFDLocalIPAddress()
+            : base(5)
+        {
+            Reset();
+        }
+
+        public override Int32 CopyToByteArray(Byte[] dest, Int32 start, Int32 maxLen)
+        {
+            Byte[] value = null;
+            dest[start++] = (byte)this.Version;
+
+            value = this.ipAddress.GetAddressBytes();
+            if (value.Length == 4)
+            {
+                dest[start++] = value[0];
+                dest[start++] = value[1];
+                dest[start++] = value[2];
+                dest[start++] = value[3];
+
+            }
+            else
+            {
+                dest[start++] = (byte) 0x00;
+                dest[start++] = (byte) 0x00;
+                dest[start++] = (byte) 0x00;
+                dest[start++] = (byte) 0x00;
+            }
+  
+            Int32 ret = this._fieldSize;
+            return ret;
+        }
+
+        public override byte SubElementId()
+        {
+            byte id = 8;
+            return id;
+        }
+    }
+}

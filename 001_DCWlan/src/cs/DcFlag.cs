@@ -1,0 +1,441 @@
+namespace Pritebex.DCWiFiDisplay {
+public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
+
+    public System.Net.NetworkInformation.PhysicalAddress deviceAddress;
+    public System.Net.NetworkInformation.PhysicalAddress associatedBSSID;
+    public DCWFDDeviceInfo deviceInfo;
+    public DCWFDCoupledSinkInfo coupledSinkInfo;
+    public System.Net.NetworkInformation.PhysicalAddress coupledSinkAddress;
+    protected override bool InitObjectFromByteArray(byte[] displayIEs, int start, int len)
+    {
+        byte[] mac = null;
+        int i, j, k;
+        if (!this.CheckBufferSize(displayIEs, start, len))
+            return false;
+        if ((len < this._fieldSize) || ((displayIEs.Length - start) < this._fieldSize))
+            return false;
+        mac = new byte[6];
+        k = 0;
+        while (k < 6) {
+            mac[k] = displayIEs[start];
+            start = start + 1;
+            k = k + 1;
+        }
+        this.deviceAddress = new System.Net.NetworkInformation.PhysicalAddress(mac);
+        j = 0;
+        while (j < 6) {
+            mac[j] = displayIEs[start];
+            start = start + 1;
+            j = j + 1;
+        }
+        this.associatedBSSID = new System.Net.NetworkInformation.PhysicalAddress(mac);
+        mac[0] = displayIEs[start];
+        start = start + 1;
+        mac[1] = displayIEs[start];
+        start = start + 1;
+        mac[2] = 0;
+        mac[3] = 0;
+        mac[4] = displayIEs[start];
+        start = start + 1;
+        mac[5] = displayIEs[start];
+        start = start + 1;
+        this.deviceInfo = new DCWFDDeviceInfo(mac, 0, 6);
+        mac[0] = displayIEs[start];
+        start = start + 1;
+        this.coupledSinkInfo = new DCWFDCoupledSinkInfo(mac, 0, 1);
+        i = 0;
+        while (i < 6) {
+            mac[i] = displayIEs[start];
+            start = start + 1;
+            i = i + 1;
+        }
+        this.coupledSinkAddress = new System.Net.NetworkInformation.PhysicalAddress(mac);
+        return true;
+    }
+    protected override void Reset()
+    {
+        this.deviceAddress = System.Net.NetworkInformation.PhysicalAddress.None;
+        this.associatedBSSID = System.Net.NetworkInformation.PhysicalAddress.None;
+        this.deviceInfo = null;
+        this.coupledSinkInfo = null;
+        this.coupledSinkAddress = System.Net.NetworkInformation.PhysicalAddress.None;
+    }
+    public DCWFDDeviceInfoDescriptor(byte[] source, int start, int len)    : base(23)
+    {
+        this.InitObjectFromByteArray(source, start, len);
+    }
+
+    public DCWFDDeviceInfoDescriptor() : base(23)
+    {
+        this.Reset();
+    }
+    
+    public override int CopyToByteArray(byte[] dest, int start, int maxLen) //copy the fields to a byte array.
+    {
+        byte[] bytes, bytes2 = null;
+        bytes2 = bytes = null;
+        if ((deviceAddress != null)) {
+            bytes = this.deviceAddress.GetAddressBytes();
+            dest[start] = bytes[0];
+            start = start + 1;
+            dest[start] = bytes[1];
+            start = start + 1;
+            dest[start] = bytes[2];
+            start = start + 1;
+            dest[start] = bytes[3];
+            start = start + 1;
+            dest[start] = bytes[4];
+            start = start + 1;
+            dest[start] = bytes[5];
+            start = start + 1;
+        }
+        else {
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+        }
+        if ((associatedBSSID != null)) {
+            bytes2 = this.associatedBSSID.GetAddressBytes();
+            dest[start] = bytes2[0];
+            start = start + 1;
+            dest[start] = bytes2[1];
+            start = start + 1;
+            dest[start] = bytes2[2];
+            start = start + 1;
+            dest[start] = bytes2[3];
+            start = start + 1;
+            dest[start] = bytes2[4];
+            start = start + 1;
+            dest[start] = bytes2[5];
+            start = start + 1;
+        }
+        else {
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+        }
+        ushort tmp = 0;
+        if ((deviceInfo != null)) {
+            tmp = this.deviceInfo.GetWFDInformation();
+            dest[start] = DCWFDInfoSubElement.GetByte(tmp, 0);
+            start = start + 1;
+            dest[start] = DCWFDInfoSubElement.GetByte(tmp, 1);
+            start = start + 1;
+            tmp = this.deviceInfo.GetDeviceMaxThroughput();
+            dest[start] = DCWFDInfoSubElement.GetByte(tmp, 0);
+            start = start + 1;
+            dest[start] = DCWFDInfoSubElement.GetByte(tmp, 1);
+            start = start + 1;
+        }
+        else {
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+        }
+        if ((coupledSinkInfo != null)) {
+            dest[start] = this.coupledSinkInfo.GetCoupledSinkStatus();
+            start = start + 1;
+        }
+        else {
+            dest[start] = 0;
+            start = start + 1;
+        }
+        if ((coupledSinkAddress != null)) {
+            bytes = this.coupledSinkAddress.GetAddressBytes();
+            dest[start] = bytes[0];
+            start = start + 1;
+            dest[start] = bytes[1];
+            start = start + 1;
+            dest[start] = bytes[2];
+            start = start + 1;
+            dest[start] = bytes[3];
+            start = start + 1;
+            dest[start] = bytes[4];
+            start = start + 1;
+            dest[start] = bytes[5];
+            start = start + 1;
+        }
+        else {
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
+        }
+        return this._fieldSize;
+    }
+    public override byte SubElementId()
+    {
+        byte num = 0;
+        num = 255;
+        return num;
+    }
+}
+public class DCWFDSessionInfo : DCWFDInfoSubElement {
+
+    public System.Collections.Generic.List< DCWFDDeviceInfoDescriptor> descriptorSet;
+
+    protected override bool InitObjectFromByteArray(byte[] displayIEs, int start, int len)
+    {
+        int num;
+        if (!this.CheckBufferSize(displayIEs, start, len))
+            return false;
+        if ((this.descriptorSet == null)) {
+            this.descriptorSet = new System.Collections.Generic.List< DCWFDDeviceInfoDescriptor>();
+        }
+        this.descriptorSet.Clear();
+        if (((displayIEs == null) || (displayIEs.Length < (start + 1)))) //Get length of Descriptor
+            return false;
+        num = displayIEs[start];
+        start = start + 1;
+        DCWFDDeviceInfoDescriptor dcdesc = null;
+        while (((start + num) <= displayIEs.Length)) {
+            dcdesc = new DCWFDDeviceInfoDescriptor(displayIEs, start, num);
+            this.descriptorSet.Add(dcdesc); //accumulate descriptor to SessionInfo
+            if ((((start + num) + 1) <= displayIEs.Length)) {
+                start = start + num;
+                num = displayIEs[start];
+                start = start + 1;
+                continue;
+            }
+            break;
+        }
+        return true;
+    }
+    protected override void Reset()
+    {
+        this.descriptorSet = null;
+    }
+
+    public DCWFDSessionInfo(byte[] source, int start, int len)    : base(0)
+    {
+        this.InitObjectFromByteArray(source, start, len);
+    }
+
+    public DCWFDSessionInfo() : base(0)
+    {
+        this.Reset();
+    }
+    
+    public override int CopyToByteArray(byte[] dest, int start, int maxLen) //copy the descriptors to a byte array, each after its length.
+    {
+        int total, val_size;
+        DCWFDDeviceInfoDescriptor dcdesc = null;
+        if ((this.descriptorSet == null))
+            return 0;
+        total = 0;
+        System.Collections.Generic.List<DCWFDDeviceInfoDescriptor>.Enumerator enumator0 = this.descriptorSet.GetEnumerator();
+        while (enumator0.MoveNext()) {
+            dcdesc = enumator0.Current;
+            dest[start] = dcdesc.FieldSize();
+            start = start + 1;
+            total = total + 1;
+            val_size = dcdesc.CopyToByteArray(dest, start, maxLen);
+            start = start + val_size;
+            total = total + val_size;
+        }
+        return total;
+    }
+    public override byte FieldSize()
+    {
+        byte datasize;
+        DCWFDDeviceInfoDescriptor dcdesc = null;
+        datasize = 0;
+        System.Collections.Generic.List<DCWFDDeviceInfoDescriptor>.Enumerator enumator0 = this.descriptorSet.GetEnumerator();
+        while (enumator0.MoveNext()) {
+            dcdesc = enumator0.Current;
+            datasize = (byte)((int)datasize + (int)(dcdesc.FieldSize() + 1));
+        }
+        return datasize;
+    }
+    public override byte SubElementId()
+    {
+        byte num = 0;
+        num = 9;
+        return num;
+    }
+    public void AddDeviceInfoDescriptor(DCWFDDeviceInfoDescriptor descriptor)
+    {
+        if ((this.descriptorSet == null)) {
+            this.descriptorSet = new System.Collections.Generic.List<DCWFDDeviceInfoDescriptor>();
+        }
+        this.descriptorSet.Add(descriptor);
+    }
+
+}
+public class DCWFDInfoElement {
+
+    private DCWFDInfoSubElement[] _set;
+    internal DCWFDInfoElement(byte[] displayIEs)
+    {
+        int startOffset, fsize;
+        DCWFDSubElementID type;
+        this._set = new DCWFDInfoSubElement[10];
+        if (((displayIEs == null) || (displayIEs.Length < 2)) || ((displayIEs == null) || (displayIEs.Length < 3))) //Validate data size
+            return;
+        startOffset = 0;
+        type = (DCWFDSubElementID)displayIEs[startOffset];
+        startOffset = startOffset + 1;
+        fsize = displayIEs[startOffset];
+        startOffset = startOffset + 1;
+        fsize = fsize << 8;
+        fsize = fsize | displayIEs[startOffset];
+        startOffset = startOffset + 1;
+        while (((startOffset + fsize) <= displayIEs.Length)) {
+            switch (type) {
+                case DCWFDSubElementID.DCWFDDeviceInfo:
+                    try
+                    {
+                        this._set[0] = new DCWFDDeviceInfo(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDAssociatedBSSID:
+                    try
+                    {
+                        this._set[1] = new DCWFDAssociatedBSSID(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDAudioFormats:
+                    try
+                    {
+                        this._set[2] = new DCWFDAudioFormats(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDVideoFormats:
+                    try
+                    {
+                        this._set[3] = new DCWFDVideoFormats(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFD3DVideoFormats:
+                    try
+                    {
+                        this._set[4] = new DCWFD3DVideoFormats(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDContentProtection:
+                    try
+                    {
+                        this._set[5] = new DCWFDContentProtection(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDCoupledSinkInfo:
+                    try
+                    {
+                        this._set[6] = new DCWFDCoupledSinkInfo(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDExtendedCapability:
+                    try
+                    {
+                        this._set[7] = new DCWFDExtendedCapability(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDLocalIPAddress:
+                    try
+                    {
+                        this._set[8] = new DCWFDLocalIPAddress(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+                case DCWFDSubElementID.DCWFDSessionInfo:
+                    try
+                    {
+                        this._set[9] = new DCWFDSessionInfo(displayIEs, startOffset, fsize);
+                    }
+                    catch(System.Exception) { }
+                    break;
+            }
+            
+            if (((startOffset + fsize) + 2) <= displayIEs.Length) {
+                startOffset = startOffset + fsize;
+                type = (DCWFDSubElementID)displayIEs[startOffset];
+                startOffset = startOffset + 1;
+                fsize = displayIEs[startOffset];
+                startOffset = startOffset + 1;
+                fsize = fsize << 8;
+                fsize = fsize | displayIEs[startOffset];
+                startOffset = startOffset + 1;
+                continue;
+            }
+            break;
+        }
+    }
+    
+    public DCWiFiDisplay.DCWFDDeviceInfo DCWFDDeviceInfoSub { get
+    {
+        return (DCWFDDeviceInfo)this._set[0];
+    }}
+    public DCWiFiDisplay.DCWFDAssociatedBSSID DCWFDAssociatedBSSIDSub { get
+    {
+        return (DCWFDAssociatedBSSID)this._set[1];
+    }}
+    public DCWiFiDisplay.DCWFDAudioFormats DCWFDAudioFormatsSub { get
+    {
+        return (DCWFDAudioFormats)this._set[2];
+    }}
+    public DCWiFiDisplay.DCWFDVideoFormats DCWFDVideoFormatsSub { get
+    {
+        return (DCWFDVideoFormats)this._set[3];
+    }}
+    public DCWiFiDisplay.DCWFD3DVideoFormats DCWFD3DVideoFormatsSub { get
+    {
+        return (DCWFD3DVideoFormats)this._set[4];
+    }}
+    public DCWiFiDisplay.DCWFDContentProtection DCWFDContentProtectionSub { get
+    {
+        return (DCWFDContentProtection)this._set[5];
+    }}
+    public DCWiFiDisplay.DCWFDCoupledSinkInfo DCWFDCoupledSinkInfoSub { get
+    {
+        return (DCWFDCoupledSinkInfo)this._set[6];
+    }}
+    public DCWiFiDisplay.DCWFDExtendedCapability DCWFDExtendedCapabilitySub { get
+    {
+        return (DCWFDExtendedCapability)this._set[7];
+    }}
+    public DCWiFiDisplay.DCWFDLocalIPAddress DCWFDLocalIPAddressSub { get
+    {
+        return (DCWFDLocalIPAddress)this._set[8];
+    }}
+    public DCWiFiDisplay.DCWFDSessionInfo DCWFDSessionInfoSub { get
+    {
+        return (DCWFDSessionInfo)this._set[9];
+    }}
+
+}
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+
+namespace Pritebex.DCWlan.DiagLib
+{
+    static class DiagNotify
+    {
+        /// <summary>
+        /// Maps a native notification code to its managed value
+        /// </summary>
+        internal static DC_TEST_NOTIFICATION_CODE ToNotificationCode( UInt32 msgId )
+        {
+            Debug.WriteLine( String.Format( "Notification Code : {0}", msgId ) );
+
+            switch( msgId )
+            {
+                case 1:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_SSID_INVALID;
+                case 2:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_NETWORK_SETTING_INVALID;
+                case 3:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_WLAN_CAP_MISMATCH;
+                case 4:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_INCORRECT_USER_CREDENTIAL;
+                case 5:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CALL_SUPPORT;
+                case 6:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_PROBLEM_RESOLVED;
+                case 7:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_PROBLEM_UNRESOLVED;
+                case 8:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_TRY_AGAIN_LATER;
+                case 9:           return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CORRECT_INDICATED_PROBLEM;
+                case 10:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_NETWORK_REFUSED_TROUBLESHOOTING;
+                case 11:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_RETRIEVING_CLIENT_REPORTS;
+                case 12:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_RETRIEVING_CLIENT_LOGS;
+                case 13:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_RETRIEVAL_COMPLETE;
+                case 14:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_BEGIN_ASSOC_TEST;
+                case 15:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_BEGIN_DHCP_TEST;
+                case 16:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_BEGIN_GTW_PING_TEST;
+                case 17:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_BEGIN_DNS_PING_TEST;
+                case 18:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_BEGIN_NAME_RESOLUTION_TEST;
+                case 19:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_BEGIN_8021X_TEST;
+                case 20:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_PROFILE_REDIRECT;
+                case 21:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_NETWORK_TEST_COMPLETE;
+                case 22:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_NETWORK_TEST_PASSED;
+                case 23:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_NETWORK_TEST_FAILED;
+                case 24:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_END_DIAG_SELECT_PROFILE;
+                case 25:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_REFUSED_LOG_RETRIEVAL;
+                case 26:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_REFUSED_CLIENT_REPORT;
+                case 27:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_REFUSED_TEST;
+                case 28:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_INVALID_IP_SETTING;
+                case 29:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_KNOWN_NETWORK_PROBLEM;
+                case 30:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_SCHEDULED_NETWORK_MAINTENANCE;
+                case 31:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_WLAN_SECURITY_METHOD_INCORRECT;
+                case 32:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_WLAN_ENCRYPTION_METHOD_INCORRECT;
+                case 33:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_WLAN_AUTHENTICATION_METHOD_INCORRECT;
+
+                case 0x80000000:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CONNECT_TO_DIAG_CHANNEL_SUCCEEDED;
+                case 0x80000001:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_FAILED_TO_CONNECT_TO_DIAG_CHANNEL;
+                case 0x80000002:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_FAILED_TO_RECONNECT_TO_DIAG_CHANNEL;
+                case 0x80000003:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_FAILED_TO_FIND_PROFILE;
+                case 0x80000004:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_DIAG_FINISHED;
+                case 0x80000005:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_DNS_PING_REQ_RECVD;
+                case 0x80000006:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_GATEWAY_REQ_RECVD;
+                case 0x80000007:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_DHCP_REQ_RECVD;
+                case 0x80000008:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_DNS_RESOLVE_REQ_RECVD;
+                case 0x80000009:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_ASSOC_REQ_RECVD;
+                case 0x8000000A:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_AUTH_REQ_RECVD;
+                case 0x8000000B:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_PERFOMING_TEST;
+                case 0x8000000C:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_REFUSED_TEST;
+                case 0x8000000D:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_INCAPABLE_TEST;
+                case 0x8000000E:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_SENT_TEST_RESPONSE;
+                case 0x8000000F:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_RECEIVED_TEST_ABORT;
+                case 0x80000010:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_RECEIVED_PROFILE_REDIRECT;
+                case 0x80000011:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_DRIVER_TEST;
+                case 0x80000012:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_CARD_INSERT_TEST;
+                case 0x80000013:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_CARD_ENABLE_TEST;
+                case 0x80000015:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_ASSOCIATION_TEST;
+                case 0x80000016:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_AUTHENTICATION_TEST;
+                case 0x80000017:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_NETWORK_TEST;
+                case 0x80000018:  return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_CLIENT_END_TEST;
+
+                default:          return DC_TEST_NOTIFICATION_CODE.DC_DIAG_NOTE_UNKNOWN;
+            }
+        }
+    }
+}
