@@ -82,7 +82,8 @@ namespace Pritebex.DCWiFiDisplay
     {
         DD_ServerState_ServerNotFound = 0,
         DD_ServerState_ServerNotInited,
-        DD_ServerState_ServerInited
+        DD_ServerState_ServerInited,
+        DD_ServerState_ServerStartFailed
     }
 
     public enum DDSessionMgmtType

@@ -22,6 +22,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
             k = k + 1;
         }
         this.deviceAddress = new System.Net.NetworkInformation.PhysicalAddress(mac);
+        mac = new byte[6];
         j = 0;
         while (j < 6) {
             mac[j] = displayIEs[start];
@@ -29,6 +30,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
             j = j + 1;
         }
         this.associatedBSSID = new System.Net.NetworkInformation.PhysicalAddress(mac);
+        mac = new byte[6];
         mac[0] = displayIEs[start];
         start = start + 1;
         mac[1] = displayIEs[start];

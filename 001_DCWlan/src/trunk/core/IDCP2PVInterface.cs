@@ -111,6 +111,11 @@ namespace Pritebex.DCWlan
             }
         } // Ctor
 
+        internal DCP2PConnectionRequest()
+            : this(PhysicalAddress.None, DCP2PDevicePasswordType.Unknown)
+        {
+        }
+
         internal DCP2PConnectionRequest(PhysicalAddress mac, DCP2PDevicePasswordType method)
         {
             _mac = mac;

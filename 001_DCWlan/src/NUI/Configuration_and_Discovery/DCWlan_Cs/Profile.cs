@@ -62,7 +62,7 @@ namespace DCWlanProfile {
         SSIDConfig[0].SSID[0].name = value.ssid;
 
 
-        connectionModeSpecified = value.autoConnect == true;
+        connectionModeSpecified = true;
 
         connectionMode = value.autoConnect == true ?
             WLANProfileConnectionMode.auto :
@@ -98,6 +98,7 @@ namespace DCWlanProfile {
                 WLANProfileMSMSecurityAuthEncryptionAuthentication.WPAPSK;
                 break;
             case DCAuthMethod.DC_Auth_CCKM:
+                IHV = new WLANProfileIHV();
                 IHV.OUIHeader.OUI = new byte[3];
                 IHV.OUIHeader.type = new byte[1];
 
