@@ -42,6 +42,24 @@ public class ProfileTests
     }
 
     [Fact]
+    public void HostProfileHasItsOwnKeyOrTakesTheProfileItIsMadeFrom()
+    {
+        DCHostProfile first = new DCHostProfile(), second = new DCHostProfile();
+        Assert.NotEqual(first.wpapsk, second.wpapsk);
+        Assert.InRange(first.wpapsk.Length, 8, 64);
+
+        DCProfile client = new DCProfile();
+        client.ssid = "Home";
+        client.wpapsk = "home passphrase";
+        client.authentication = DCAuthMethod.DC_Auth_WPA2PSK;
+        client.encryption = DCEncryptionMethod.DC_Encrypt_AES;
+        DCHostProfile host = new DCHostProfile(client);
+        Assert.Equal("home passphrase", host.wpapsk);
+        Assert.Equal(DCAuthMethod.DC_Auth_WPA2PSK, host.authentication);
+        Assert.Equal(DCEncryptionMethod.DC_Encrypt_AES, host.encryption);
+    }
+
+    [Fact]
     public void ProfileWrittenAsXmlReadsBackTheSame()
     {
         DCProfile profile = new DCProfile();

@@ -30,23 +30,18 @@ public class WiFiDisplaySubElementTests
     }
 
     // Each flag, set alone, reads back alone: no two flags share a bit, none is dropped.
-    // The flags in one group are set together (the two LPCM flags share one bit).
-    static void AssertEachFlagRoundTrips<T>(params string[][] groups) where T : DCWFDInfoSubElement, new()
+    static void AssertEachFlagRoundTrips<T>() where T : DCWFDInfoSubElement, new()
     {
         FieldInfo[] flags = typeof(T).GetFields().Where(f => f.FieldType == typeof(bool)).ToArray();
         Assert.NotEmpty(flags);
         foreach (FieldInfo flag in flags)
         {
-            string[] group = groups.FirstOrDefault(g => g.Contains(flag.Name)) ?? new[] { flag.Name };
             T element = new T();
-            foreach (string name in group)
-            {
-                typeof(T).GetField(name).SetValue(element, true);
-            }
+            flag.SetValue(element, true);
             T read = RoundTrip(element);
             foreach (FieldInfo other in flags)
             {
-                Assert.True(group.Contains(other.Name) == (bool) other.GetValue(read), flag.Name + " -> " + other.Name);
+                Assert.True((other == flag) == (bool) other.GetValue(read), flag.Name + " -> " + other.Name);
             }
         }
     }
@@ -74,7 +69,7 @@ public class WiFiDisplaySubElementTests
     {
         AssertEachFlagRoundTrips<DCWFDVideoFormats>();
         AssertEachFlagRoundTrips<DCWFD3DVideoFormats>();
-        AssertEachFlagRoundTrips<DCWFDAudioFormats>(new[] { "LPCMModesSupport2ChannelLPCMAudio", "LPCMModesSupportOtherAudioFormat" });
+        AssertEachFlagRoundTrips<DCWFDAudioFormats>();
         AssertEachFlagRoundTrips<DCWFDContentProtection>();
         AssertEachFlagRoundTrips<DCWFDExtendedCapability>();
     }
@@ -87,6 +82,7 @@ public class WiFiDisplaySubElementTests
             DCWFDVideoFormats video = new DCWFDVideoFormats();
             DCWFD3DVideoFormats video3D = new DCWFD3DVideoFormats();
             video.nativeResolutionRefreshRateIndex = video3D.nativeResolutionRefreshRateIndex = index;
+            video.nativeResolutionModeIndex = video3D.nativeResolutionModeIndex = 21;
             video.latencyField = video3D.latencyField = 0xA5;
             video.minSliceSizeField = video3D.minSliceSizeField = 0xBEEF;
             video.sliceEncodingParAllowedNumberSlicesPerPictureMinus1 = video3D.sliceEncodingParAllowedNumberSlicesPerPictureMinus1 = 0x2A5;
@@ -182,6 +178,13 @@ public class WiFiDisplaySubElementTests
             Assert.Equal(expected.deviceInfo.maxAverageThroughput, actual.deviceInfo.maxAverageThroughput);
             Assert.True(actual.coupledSinkInfo.coupled);
         }
+
+        // The session info ends at its length: a sub-element after it is no descriptor.
+        byte[] followed = bytes.Concat(new byte[] { 1, 0, 6, 0x02, 0xAA, 0xBB, 0xCC, 0xDD, 0xEE }).ToArray();
+        Assert.Equal(2, new DCWFDSessionInfo(followed, 0, bytes.Length).descriptorSet.Count);
+
+        // A descriptor with no addresses yet writes zeros in their place.
+        Assert.Equal(new byte[23], Bytes(new DCWFDDeviceInfoDescriptor()));
     }
 
     [Fact]
@@ -192,5 +195,9 @@ public class WiFiDisplaySubElementTests
         Assert.Equal(554, info.tcpPortNumber);
 
         AssertSameFields(new DCWFDAudioFormats(), new DCWFDAudioFormats(null, 0, 15));
+
+        // A declared length under the field's size, at the end of the buffer.
+        AssertSameFields(new DCWFDDeviceInfo(), new DCWFDDeviceInfo(new byte[] { 0x01, 0x91, 0x1C }, 0, 3));
+        Assert.Equal(PhysicalAddress.None, new DCWFDAssociatedBSSID(new byte[] { 0x02, 0xAA, 0xBB }, 0, 3).associatedBSSID);
     }
 }

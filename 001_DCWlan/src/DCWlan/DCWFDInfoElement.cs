@@ -33,7 +33,7 @@ namespace Pritebex.DCWlan
             temp = new byte[lfieldSize];
 
             retIE += subElementId.ToString();
-            retIE += " " + lfieldSize.ToString("X2");
+            retIE += " " + lfieldSize.ToString("X4");
 
             CopyToByteArray(temp, 0, lfieldSize);
             for (i = 0; i < lfieldSize; i++)
@@ -195,7 +195,7 @@ namespace Pritebex.DCWlan
                         break;
                 }
                     
-                if (i + len + 4 <= displayIEs.Length)
+                if (i + len + 2 <= displayIEs.Length)
                 {
                     i += len;
                     subid = (DCWFDSubElementID)displayIEs[i];

@@ -76,7 +76,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
     {
         byte[] bytes, bytes2 = null;
         bytes2 = bytes = null;
-        if ((deviceAddress != null)) {
+        if ((deviceAddress != null) && (deviceAddress.GetAddressBytes().Length == 6)) {
             bytes = this.deviceAddress.GetAddressBytes();
             dest[start] = bytes[0];
             start = start + 1;
@@ -105,7 +105,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
             dest[start] = 0;
             start = start + 1;
         }
-        if ((associatedBSSID != null)) {
+        if ((associatedBSSID != null) && (associatedBSSID.GetAddressBytes().Length == 6)) {
             bytes2 = this.associatedBSSID.GetAddressBytes();
             dest[start] = bytes2[0];
             start = start + 1;
@@ -165,7 +165,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
             dest[start] = 0;
             start = start + 1;
         }
-        if ((coupledSinkAddress != null)) {
+        if ((coupledSinkAddress != null) && (coupledSinkAddress.GetAddressBytes().Length == 6)) {
             bytes = this.coupledSinkAddress.GetAddressBytes();
             dest[start] = bytes[0];
             start = start + 1;
@@ -181,6 +181,10 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
             start = start + 1;
         }
         else {
+            dest[start] = 0;
+            start = start + 1;
+            dest[start] = 0;
+            start = start + 1;
             dest[start] = 0;
             start = start + 1;
             dest[start] = 0;
@@ -208,19 +212,20 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
         int num;
         if (!this.CheckBufferSize(displayIEs, start, len))
             return false;
+        int end = start + len;
         if ((this.descriptorSet == null)) {
             this.descriptorSet = new System.Collections.Generic.List< DCWFDDeviceInfoDescriptor>();
         }
         this.descriptorSet.Clear();
-        if (((displayIEs == null) || (displayIEs.Length < (start + 1)))) //Get length of Descriptor
+        if (((displayIEs == null) || (end < (start + 1)))) //Get length of Descriptor
             return false;
         num = displayIEs[start];
         start = start + 1;
         DCWFDDeviceInfoDescriptor dcdesc = null;
-        while (((start + num) <= displayIEs.Length)) {
+        while (((start + num) <= end)) {
             dcdesc = new DCWFDDeviceInfoDescriptor(displayIEs, start, num);
             this.descriptorSet.Add(dcdesc); //accumulate descriptor to SessionInfo
-            if ((((start + num) + 1) <= displayIEs.Length)) {
+            if ((((start + num) + 1) <= end)) {
                 start = start + num;
                 num = displayIEs[start];
                 start = start + 1;
@@ -269,6 +274,8 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
         byte datasize;
         DCWFDDeviceInfoDescriptor dcdesc = null;
         datasize = 0;
+        if ((this.descriptorSet == null))
+            return 0;
         System.Collections.Generic.List<DCWFDDeviceInfoDescriptor>.Enumerator enumator0 = this.descriptorSet.GetEnumerator();
         while (enumator0.MoveNext()) {
             dcdesc = enumator0.Current;
@@ -383,7 +390,7 @@ public class DCWFDInfoElement {
                     break;
             }
             
-            if (((startOffset + fsize) + 2) <= displayIEs.Length) {
+            if (((startOffset + fsize) + 3) <= displayIEs.Length) {
                 startOffset = startOffset + fsize;
                 type = (DCWFDSubElementID)displayIEs[startOffset];
                 startOffset = startOffset + 1;

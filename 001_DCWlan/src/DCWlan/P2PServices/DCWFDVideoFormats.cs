@@ -169,6 +169,7 @@ namespace Pritebex.DCWlan
         public bool HHResolutionRefreshRate848x480P60;
 
         public NativeResolutionRefreshRateIndexes NativeResolutionRefreshRateIndex;
+        public int NativeResolutionModeIndex;
 
         //H.264 Codec Variables
         public bool ProfileCBP;
@@ -307,6 +308,7 @@ namespace Pritebex.DCWlan
 	        this.HHResolutionRefreshRate848x480P60 = ((temp & (UInt32)HHBitMaps.HHResolutionRefreshRate848x480P60) != 0) ? true : false;
         	
             temp1 = displayIEs[start++];
+            this.NativeResolutionModeIndex = temp1 >> 3;
 
 	        if ((temp1 & 0x01) == 1)
 	            this.NativeResolutionRefreshRateIndex = NativeResolutionRefreshRateIndexes.IndexToVESA;
@@ -437,6 +439,7 @@ namespace Pritebex.DCWlan
             HHResolutionRefreshRate848x480P60 = false;
 
             NativeResolutionRefreshRateIndex = NativeResolutionRefreshRateIndexes.IndexToCEA;
+            NativeResolutionModeIndex = 0;
 
 	       //H.264 Codec Variables
             ProfileCBP = false;
@@ -679,7 +682,7 @@ namespace Pritebex.DCWlan
                 temp1 = 0x02;
 	        else
                 temp1 = 0x00;
-	        dest[start++] = temp1;
+	        dest[start++] = (byte)(temp1 | (NativeResolutionModeIndex << 3));
 
 	        temp1 = 0;
 

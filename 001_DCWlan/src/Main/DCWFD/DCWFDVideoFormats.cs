@@ -138,6 +138,7 @@ namespace Pritebex.DCWiFiDisplay
         public bool HHResolutionRefreshRate848x480P30;
         public bool HHResolutionRefreshRate848x480P60;
         public NativeResolutionRefreshRateIndexes nativeResolutionRefreshRateIndex;
+        public int nativeResolutionModeIndex;
         public bool profileCBP;
         public bool profileCHP;
 
@@ -292,6 +293,7 @@ namespace Pritebex.DCWiFiDisplay
             HHResolutionRefreshRate848x480P60 = ((tmp32 & (uint)HHBitMaps.HHResolutionRefreshRate848x480P60) != 0 ? true : false);
             Tmp8 = displayIEs[start];
             start += 1;
+            nativeResolutionModeIndex = Tmp8 >> 3;
             if ((Tmp8 & 1) == 1)
             {
                 nativeResolutionRefreshRateIndex = NativeResolutionRefreshRateIndexes.IndexToVESA;
@@ -410,6 +412,7 @@ namespace Pritebex.DCWiFiDisplay
             HHResolutionRefreshRate848x480P30 = false;
             HHResolutionRefreshRate848x480P60 = false;
             nativeResolutionRefreshRateIndex = NativeResolutionRefreshRateIndexes.IndexToCEA;
+            nativeResolutionModeIndex = 0;
             profileCBP = false;
             profileCHP = false;
             LevelsH264L3_1 = false;
@@ -724,7 +727,7 @@ namespace Pritebex.DCWiFiDisplay
                     Tmp8 = 0;
                 }
             }
-            dest[start] = Tmp8;
+            dest[start] = (Byte)(Tmp8 | (nativeResolutionModeIndex << 3));
             start++;
             Tmp8 = (Byte)0;
             if (True == profileCBP)

@@ -23,6 +23,7 @@ namespace Pritebex.DCWiFiDisplay
 
         //BYTE 5
         public NativeResolutionRefreshRateIndexes nativeResolutionRefreshRateIndex;
+        public int nativeResolutionModeIndex;
 
         //BYTE 6
         public bool profileCBP;
@@ -135,6 +136,7 @@ namespace Pritebex.DCWiFiDisplay
 
             //BYTE5
             value8 = displayIEs[start++];
+            this.nativeResolutionModeIndex = value8 >> 3;
             if ((value8 & 0x01) == 0x01)
             {
                 this.nativeResolutionRefreshRateIndex = NativeResolutionRefreshRateIndexes.IndexToVESA;
@@ -211,6 +213,7 @@ namespace Pritebex.DCWiFiDisplay
             this.LevelsH264L4_1 = false;
             this.LevelsH264L4_2 = false;
             this.nativeResolutionRefreshRateIndex = NativeResolutionRefreshRateIndexes.IndexToCEA;
+            this.nativeResolutionModeIndex = 0;
             this.profileCBP = false;
             this.profileCHP = false;
             this.latencyField = 0;
@@ -323,7 +326,7 @@ namespace Pritebex.DCWiFiDisplay
             {
                 value8 = 0x00;
             }
-            dest[start++] = value8;
+            dest[start++] = (byte)(value8 | (this.nativeResolutionModeIndex << 3));
 
             //BYTE6
             value8 = 0;

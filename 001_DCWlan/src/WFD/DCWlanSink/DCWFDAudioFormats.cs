@@ -32,7 +32,7 @@ namespace Pritebex.DCWiFiDisplay
         private enum LPCMModesBitMaps
         {
             LPCMModesSupport2ChannelLPCMAudio = 0x00000001,
-            LPCMModesSupportOtherAudioFormat  = 0x00000001,
+            LPCMModesSupportOtherAudioFormat  = 0x00000002,
         };
 
         //speaker channel availability bit map

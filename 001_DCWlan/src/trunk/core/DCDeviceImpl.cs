@@ -119,8 +119,8 @@ namespace Pritebex.DCWlan
                             exception = e;
                             System.Diagnostics.Debug.WriteLine("Unknown device type string:" + exception.Message + " + " +_props[0].category);
                         }
-                        this.friendlyName = _props[0].friendlyName;
                     }
+                    this.friendlyName = _props[0].friendlyName;
                 } 
                 else if (fdDevice.catergory == "Computers")
                 {

@@ -26,7 +26,7 @@ namespace Pritebex.DCWlan
                     i++;
                 }
                 retStr = src.Substring(j, i - j);
-                retStr.Trim(
+                retStr = retStr.Trim(
                     new Char[] { '\"' }
                     );
             }

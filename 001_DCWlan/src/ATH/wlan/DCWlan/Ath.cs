@@ -287,7 +287,7 @@ namespace Pritebex.DCWlan
     {
         private Guid _guid;
         internal DCAdapterEventArgs(Guid id, DCEventArgs a)
-            : base(a.type, a.description)
+            : base(a.type, a.eventObj)
         {
             this._guid = id;
         }
@@ -364,7 +364,9 @@ namespace Pritebex.DCWlan
             this.keys[2] = new DCEncryptionKey();
             this.keys[3] = new DCEncryptionKey();
             this.keyindex = 0;
-            this._psk = "1234567890";
+            byte[] psk = new byte[16];
+            new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(psk);
+            this._psk = BitConverter.ToString(psk).Replace("-", "");
             this._bssidStr = "";
             this.bHostProfile = false;
         } 
@@ -683,6 +685,13 @@ namespace Pritebex.DCWlan
             catch (Exception)
             {
             }
+            finally
+            {
+                if (obj2 != null)
+                {
+                    obj2.Dispose();
+                }
+            }
         }
 
         public bool enabled;
@@ -718,15 +727,19 @@ namespace Pritebex.DCWlan
                 }
                 this.profileName = p.profileName;
                 this.ssid = p.ssid;
+                this.wpapsk = p.wpapsk;
+                this.authentication = p.authentication;
+                this.encryption = p.encryption;
                 this.BeaconInterval = 100;
                 this.DTIM = 1;
                 this.preamble = DCPreamble.DC_LONG_SHORT_Preamble;
                 this.bHostProfile = true;
+                this.maxClients = 20;
                 this.dhcp = new DCDhcpConfig();
                 this.fileSharing = new DCFileSharingConfig();
                 this.ics = new DCICSConfig();
                 this.p2p = new DCP2PConfig();
-                p2 = (DCHostProfile)p;
+                p2 = p as DCHostProfile;
                 flag = true;
             }
             finally

@@ -73,7 +73,7 @@ namespace Pritebex.DCWiFiDisplay {
             if (displayIEs == null || displayIEs.Length <= start) {
                 Reset();
                 ret = false;
-            } else if(displayIEs.Length < start + len) {
+            } else if(displayIEs.Length < start + len || len < _fieldSize) {
                 Reset();
                 ret = false;
             } else

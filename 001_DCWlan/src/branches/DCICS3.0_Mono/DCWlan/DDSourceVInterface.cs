@@ -55,7 +55,7 @@ public class DDSourceVInterface : IDisposable
 
 			_displayServer.DestIpAddress = config.DestinationIp.ToString();
 
-			if (config.SecDestinationIp != null && config.SecDestinationIp != System.Net.IPAddress.None)
+			if (config.SecDestinationIp != null && !config.SecDestinationIp.Equals(System.Net.IPAddress.None))
 			{
 				_displayServer.CoupledSinkEnable = 1;
 				_displayServer.DestIpAddress2 = config.SecDestinationIp.ToString();
@@ -101,6 +101,7 @@ public class DDSourceVInterface : IDisposable
 
 			try
 			{
+				ProcessDDEvent -= hdl;
 				ProcessDDEvent += hdl;
 				_state = DDState.CommandPending;
 				_displayServer.StartSession();

@@ -85,6 +85,7 @@ namespace Pritebex.DCWlan
         // Byte 6
         public NativeResolutionRefreshRateIndexes NativeResolutionRefreshRateIndex = 
             NativeResolutionRefreshRateIndexes.IndexToCEA;
+        public int NativeResolutionModeIndex = 0;
 
         // Byte 7
         public bool ProfileCBP  = false;
@@ -203,6 +204,7 @@ namespace Pritebex.DCWlan
             // Byte 6
 
             temptemp = (byte)displayIEs[start++];
+            this.NativeResolutionModeIndex = temptemp >> 3;
             if ((temptemp & 1) == 1)
             {
                 this.NativeResolutionRefreshRateIndex = 
@@ -304,6 +306,7 @@ namespace Pritebex.DCWlan
 
             this.NativeResolutionRefreshRateIndex =
                     NativeResolutionRefreshRateIndexes.IndexToCEA;
+            this.NativeResolutionModeIndex = 0;
                             
             this.ProfileCBP = false;
             this.ProfileCHP = false;
@@ -435,7 +438,7 @@ namespace Pritebex.DCWlan
                 temptemp = (byte)0;
             }
 
-            dest[start++] = temptemp;
+            dest[start++] = (byte)(temptemp | (this.NativeResolutionModeIndex << 3));
 
 
             /// Generate byte 7
@@ -546,7 +549,7 @@ namespace Pritebex.DCWlan
         private enum LPCMModesBitMaps
         {
             LPCMModesSupport2ChannelLPCMAudio = 0x00000001,
-            LPCMModesSupportOtherAudioFormat = 0x00000001
+            LPCMModesSupportOtherAudioFormat = 0x00000002
         }
 
 
