@@ -239,7 +239,6 @@ namespace Pritebex.DCWiFiDisplay
 
         public override Int32 CopyToByteArray(byte[] dest, Int32 start, Int32 maxLen)
         {
-            Boolean True = true;
             UInt32 value32 = 0;
             byte value8 = 0;
             UInt16 value16 = 0;
@@ -247,63 +246,63 @@ namespace Pritebex.DCWiFiDisplay
             //BYTE1-BYTE4
 
             //Start Building Video Capacity
-            if (this.D3Cap1920x540p540p24TopBottom == True)
+            if (this.D3Cap1920x540p540p24TopBottom)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1920x540p540p24TopBottom;
             }
-            if (this.D3Cap1280x360p360p60TopBottom == True)
+            if (this.D3Cap1280x360p360p60TopBottom)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x360p360p60TopBottom;
             }
-            if (this.D3Cap1280x360p360p50TopBottom == True)
+            if (this.D3Cap1280x360p360p50TopBottom)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x360p360p50TopBottom;
             }
-            if (this.D3Cap1920x1080p24x2FrameSeq == True)
+            if (this.D3Cap1920x1080p24x2FrameSeq)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1920x1080p24x2FrameSeq;
             }
-            if (this.D3Cap1280x720p60x2FrameSeq == True)
+            if (this.D3Cap1280x720p60x2FrameSeq)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p60x2FrameSeq;
             }
-            if (this.D3Cap1280x720p30x2FrameSeq == True)
+            if (this.D3Cap1280x720p30x2FrameSeq)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p30x2FrameSeq;
             }
-            if (this.D3Cap1280x720p50x2FrameSeq == True)
+            if (this.D3Cap1280x720p50x2FrameSeq)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p50x2FrameSeq;
             }
-            if (this.D3Cap1280x720p25x2FrameSeq == True)
+            if (this.D3Cap1280x720p25x2FrameSeq)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p25x2FrameSeq;
             }
-            if (this.D3Cap1920x1080p45p1080p24FrameParking == True)
+            if (this.D3Cap1920x1080p45p1080p24FrameParking)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1920x1080p45p1080p24FrameParking;
             }
-            if (this.D3Cap1280x720p30p720p60FrameParking == True)
+            if (this.D3Cap1280x720p30p720p60FrameParking)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p60FrameParking;
             }
-            if (this.D3Cap1280x720p30p720p30FrameParking == True)
+            if (this.D3Cap1280x720p30p720p30FrameParking)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p30FrameParking;
             }
-            if (this.D3Cap1280x720p30p720p50FrameParking == True)
+            if (this.D3Cap1280x720p30p720p50FrameParking)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p50FrameParking;
             }
-            if (this.D3Cap1280x720p30p720p25FrameParking == True)
+            if (this.D3Cap1280x720p30p720p25FrameParking)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p25FrameParking;
             }
-            if (this.D3Cap960p960x1080i60SideBySide == True)
+            if (this.D3Cap960p960x1080i60SideBySide)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap960p960x1080i60SideBySide;
             }
-            if (this.D3Cap960p960x1080i50SideBySide == True)
+            if (this.D3Cap960p960x1080i50SideBySide)
             {
                 value32 |= (UInt32)D3VideoCapabilityBitMaps.D3Cap960p960x1080i50SideBySide;
             }
@@ -330,11 +329,11 @@ namespace Pritebex.DCWiFiDisplay
 
             //BYTE6
             value8 = 0;
-            if (this.profileCBP == True)
+            if (this.profileCBP)
             {
                 value8 |= (byte)ProfileBitMaps.ProfileCBP;
             }
-            if (this.profileCHP == True)
+            if (this.profileCHP)
             {
                 value8 |= (byte)ProfileBitMaps.ProfileCHP;
             }
@@ -342,23 +341,23 @@ namespace Pritebex.DCWiFiDisplay
 
             //BYTE7
             value8 = 0;
-            if (this.LevelsH264L3_1 == True)
+            if (this.LevelsH264L3_1)
             {
                 value8 |= (byte)LevelBitMaps.Level3_1;
             }
-            if (this.LevelsH264L3_2 == True)
+            if (this.LevelsH264L3_2)
             {
                 value8 |= (byte)LevelBitMaps.level3_2;
             }
-            if (this.LevelsH264L4 == True)
+            if (this.LevelsH264L4)
             {
                 value8 |= (byte)LevelBitMaps.Level4;
             }
-            if (this.LevelsH264L4_1 == True)
+            if (this.LevelsH264L4_1)
             {
                 value8 |= (byte)LevelBitMaps.Level4_1;
             }
-            if (this.LevelsH264L4_2 == True)
+            if (this.LevelsH264L4_2)
             {
                 value8 |= (byte)LevelBitMaps.Level4_2;
             }
@@ -382,12 +381,12 @@ namespace Pritebex.DCWiFiDisplay
             dest[start++] = GetByte(value16, 1);
 
             value8 = 0;
-            if (this.videoFrameRateControlSupported == True)
+            if (this.videoFrameRateControlSupported)
             {
                 value8 |=(byte)VideoFrameControlBitMaps.VideoFrameSupporte;
             }
             value8 |= (byte)((byte)(this.videoFrameRateControlAllowedTimeInterval<<1)&(byte)VideoFrameControlBitMaps.AllowedTimeInterval);
-            if (this.videoFrameRateControlChangeSupported == True)
+            if (this.videoFrameRateControlChangeSupported)
             {
                 value8 |= (byte)VideoFrameControlBitMaps.SupportFrameRateChange;
             }

@@ -138,14 +138,13 @@ namespace Pritebex.DCWiFiDisplay
 
         public override Int32 CopyToByteArray(byte[] dest, Int32 start, Int32 maxLen)
         {
-            Boolean True = true;
             UInt32 value = 0;
             //BYTE1-BYTE4
-            if (this.LPCMModesSupport2ChannelLPCMAudio == True)
+            if (this.LPCMModesSupport2ChannelLPCMAudio)
             {
                 value |= (UInt32)LPCMModesBitMaps.LPCMModesSupport2ChannelLPCMAudio;
             }
-            if (this.LPCMModesSupportOtherAudioFormat == True)
+            if (this.LPCMModesSupportOtherAudioFormat)
             {
                 value |= (UInt32)LPCMModesBitMaps.LPCMModesSupportOtherAudioFormat;
             }
@@ -159,19 +158,19 @@ namespace Pritebex.DCWiFiDisplay
 
             //BYTE6-9
             value = 0;
-            if (this.ACCModesSupport2Channel == True)
+            if (this.ACCModesSupport2Channel)
             {
                 value |= (UInt32)ACCModesBitMaps.ACCModesSupport2Channel;
             }
-            if (this.ACCModesSupport4Channel == True)
+            if (this.ACCModesSupport4Channel)
             {
                 value |= (UInt32)ACCModesBitMaps.ACCModesSupport4Channel;
             }
-            if (this.ACCModesSupport6Channel == True)
+            if (this.ACCModesSupport6Channel)
             {
                 value |= (UInt32)ACCModesBitMaps.ACCModesSupport6Channel;
             }
-            if (this.ACCModesSupport8Channel == True)
+            if (this.ACCModesSupport8Channel)
             {
                 value |= (UInt32)ACCModesBitMaps.ACCModesSupport8Channel;
             }
@@ -185,15 +184,15 @@ namespace Pritebex.DCWiFiDisplay
 
             //BYTE11-14
             value = 0;
-            if (this.AC3ModesSupport2Channel == True)
+            if (this.AC3ModesSupport2Channel)
             {
                 value |= (UInt32)AC3ModesBitMaps.AC3ModesSupport2Channel;
             }
-            if (this.AC3ModesSupport4Channel == True)
+            if (this.AC3ModesSupport4Channel)
             {
                 value |= (UInt32)AC3ModesBitMaps.AC3ModesSupport4Channel;
             }
-            if (this.AC3ModesSupport6Channel == True)
+            if (this.AC3ModesSupport6Channel)
             {
                 value |= (UInt32)AC3ModesBitMaps.AC3ModesSupport6Channel;
             }

@@ -65,12 +65,12 @@ namespace Pritebex.DCWiFiDisplay
         {
             byte value = 0;
 
-            if (this.contentProtectionHDCP20Supported == true)
+            if (this.contentProtectionHDCP20Supported)
             {
                 value |= (byte) ContentProtectionBitMaps.ContentProtectionHDCP20Supported;
             }
 
-            if (this.contentProtectionHDCP21Supported == true)
+            if (this.contentProtectionHDCP21Supported)
             {
                 value |=(byte) ContentProtectionBitMaps.ContentProtectionHDCP21Supported;
             }

@@ -64,19 +64,19 @@ namespace Pritebex.DCWiFiDisplay
             UInt16 value16 = 0;
 
             //BYTE1-BYTE2
-            if (this.extendedCapabilityUIBCSupported == true)
+            if (this.extendedCapabilityUIBCSupported)
             {
                 value16 = (UInt16)ExtendedCapabilityBitMaps.ExtendedCapabilityUIBCSupported;
             }
-            if(this.extendedCapabilityI2CReadWriteSupported ==true)
+            if(this.extendedCapabilityI2CReadWriteSupported)
             {
                value16 |= (UInt16) ExtendedCapabilityBitMaps.ExtendedCapabilityI2CReadWriteSupported;
             }
-            if(this.extendedCapabilityPreferredDisplayModeSupported==true)
+            if(this.extendedCapabilityPreferredDisplayModeSupported)
             {
                value16 |= (UInt16) ExtendedCapabilityBitMaps.ExtendedCapabilityPreferredDisplayModeSupported;
             }
-            if(this.extendedCapabilityStandbyResumeControlSupported==true)
+            if(this.extendedCapabilityStandbyResumeControlSupported)
             {
                value16 |= (UInt16) ExtendedCapabilityBitMaps.ExtendedCapabilityStandbyResumeControlSupported;
             }

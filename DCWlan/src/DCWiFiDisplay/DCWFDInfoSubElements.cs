@@ -193,23 +193,22 @@ namespace Pritebex.DCWiFiDisplay {
         }
 
         public ushort GetWFDInformation() {
-            bool theTrue = true;
             ushort ret = 0;
 
             ret |= (ushort)type;
-            if (coupledSinkByWFDSource == theTrue)
+            if (coupledSinkByWFDSource)
                 ret |= (ushort)WFDInfoBitMaps.CoupledSourceSupport;
-            if (coupledSinkByWFDSink == theTrue)
+            if (coupledSinkByWFDSink)
                 ret |= (ushort)WFDInfoBitMaps.CoupledSinkSupport;
-            if (sessionAvailable == theTrue)
+            if (sessionAvailable)
                 ret |= (ushort)WFDInfoBitMaps.AvailableForWFDSession;
-            if (supportWSD == theTrue)
+            if (supportWSD)
                 ret |= (ushort)WFDInfoBitMaps.WSDSupporte;
             if (preferP2P == false)
                 ret |= (ushort)WFDInfoBitMaps.PreferConnTDLS;
-            if (supportHDCP == theTrue)
+            if (supportHDCP)
                 ret |= (ushort)WFDInfoBitMaps.HDCPSupport;
-            if (supportSync == theTrue)
+            if (supportSync)
                 ret |= (ushort)WFDInfoBitMaps.SyncSupport;
 
             return ret;
@@ -322,11 +321,10 @@ namespace Pritebex.DCWiFiDisplay {
         }
 
         public byte GetCoupledSinkStatus() {
-            bool theTrue = true;
             byte ret = 0;
-            if (coupled == theTrue)
+            if (coupled)
                 ret |= (byte)WFDSinkStatusBitMaps.Coupled;
-            if (teardownCoupling == theTrue)
+            if (teardownCoupling)
                 ret |= (byte)WFDSinkStatusBitMaps.TeardownCoupling;
             return ret;
         }

@@ -440,73 +440,72 @@ namespace Pritebex.DCWiFiDisplay
         public override int CopyToByteArray(Byte[] dest, int start, int maxLen)
         {
             UInt32 tmp32 = 0;
-            bool True = true;
 
-            if (True == CEAResolutionRefreshRate640x480P60)
+            if (CEAResolutionRefreshRate640x480P60)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate640x480P60);
             }
-            if (True == CEAResolutionRefreshRate720x480P60)
+            if (CEAResolutionRefreshRate720x480P60)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate720x480P60);
             }
-            if (True == CEAResolutionRefreshRate720x480I60)
+            if (CEAResolutionRefreshRate720x480I60)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate720x480I60);
             }
-            if (True == CEAResolutionRefreshRate720x576P50)
+            if (CEAResolutionRefreshRate720x576P50)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate720x576P50);
             }
-            if (True == CEAResolutionRefreshRate720x576I50)
+            if (CEAResolutionRefreshRate720x576I50)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate720x576I50);
             }
-            if (True == CEAResolutionRefreshRate1280x720P30)
+            if (CEAResolutionRefreshRate1280x720P30)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1280x720P30);
             }
-            if (True == CEAResolutionRefreshRate1280x720P60)
+            if (CEAResolutionRefreshRate1280x720P60)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1280x720P60);
             }
-            if (True == CEAResolutionRefreshRate1920x1080P30)
+            if (CEAResolutionRefreshRate1920x1080P30)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080P30);
             }
-            if (True == CEAResolutionRefreshRate1920x1080P60)
+            if (CEAResolutionRefreshRate1920x1080P60)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080P60);
             }
-            if (True == CEAResolutionRefreshRate1920x1080I60)
+            if (CEAResolutionRefreshRate1920x1080I60)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080I60);
             }
-            if (True == CEAResolutionRefreshRate1280x720P25)
+            if (CEAResolutionRefreshRate1280x720P25)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1280x720P25);
             }
-            if (True == CEAResolutionRefreshRate1280x720P50)
+            if (CEAResolutionRefreshRate1280x720P50)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1280x720P50);
             }
-            if (True == CEAResolutionRefreshRate1920x1080P25)
+            if (CEAResolutionRefreshRate1920x1080P25)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080P25);
             }
-            if (True == CEAResolutionRefreshRate1920x1080P50)
+            if (CEAResolutionRefreshRate1920x1080P50)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080P50);
             }
-            if (True == CEAResolutionRefreshRate1920x1080I50)
+            if (CEAResolutionRefreshRate1920x1080I50)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080I50);
             }
-            if (True == CEAResolutionRefreshRate1280x720P24)
+            if (CEAResolutionRefreshRate1280x720P24)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1280x720P24);
             }
-            if (True == CEAResolutionRefreshRate1920x1080P24)
+            if (CEAResolutionRefreshRate1920x1080P24)
             {
                 tmp32 |= (UInt32)(CEABitMaps.CEAResolutionRefreshRate1920x1080P24);
             }
@@ -520,123 +519,123 @@ namespace Pritebex.DCWiFiDisplay
             start++;
 
             tmp32 = 0;
-            if (True == VESAResolutionRefreshRate800x600P30)
+            if (VESAResolutionRefreshRate800x600P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate800x600P30);
             }
-            if (True == VESAResolutionRefreshRate800x600P60)
+            if (VESAResolutionRefreshRate800x600P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate800x600P60);
             }
-            if (True == VESAResolutionRefreshRate1024x768P30)
+            if (VESAResolutionRefreshRate1024x768P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1024x768P30);
             }
-            if (True == VESAResolutionRefreshRate1024x768P60)
+            if (VESAResolutionRefreshRate1024x768P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1024x768P60);
             }
-            if (True == VESAResolutionRefreshRate1152x864P30)
+            if (VESAResolutionRefreshRate1152x864P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1152x864P30);
             }
-            if (True == VESAResolutionRefreshRate1152x864P60)
+            if (VESAResolutionRefreshRate1152x864P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1152x864P60);
             }
-            if (True == VESAResolutionRefreshRate1280x768P30)
+            if (VESAResolutionRefreshRate1280x768P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1280x768P30);
             }
-            if (True == VESAResolutionRefreshRate1280x768P60)
+            if (VESAResolutionRefreshRate1280x768P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1280x768P60);
             }
-            if (True == VESAResolutionRefreshRate1280x800P30)
+            if (VESAResolutionRefreshRate1280x800P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1280x800P30);
             }
-            if (True == VESAResolutionRefreshRate1280x800P60)
+            if (VESAResolutionRefreshRate1280x800P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1280x800P60);
             }
-            if (True == VESAResolutionRefreshRate1360x768P30)
+            if (VESAResolutionRefreshRate1360x768P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1360x768P30);
             }
-            if (True == VESAResolutionRefreshRate1360x768P60)
+            if (VESAResolutionRefreshRate1360x768P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1360x768P60);
             }
-            if (True == VESAResolutionRefreshRate1366x768P30)
+            if (VESAResolutionRefreshRate1366x768P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1366x768P30);
             }
-            if (True == VESAResolutionRefreshRate1366x768P60)
+            if (VESAResolutionRefreshRate1366x768P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1366x768P60);
             }
-            if (True == VESAResolutionRefreshRate1280x1024P30)
+            if (VESAResolutionRefreshRate1280x1024P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1280x1024P30);
             }
-            if (True == VESAResolutionRefreshRate1280x1024P60)
+            if (VESAResolutionRefreshRate1280x1024P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1280x1024P60);
             }
-            if (True == VESAResolutionRefreshRate1400x1050P30)
+            if (VESAResolutionRefreshRate1400x1050P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1400x1050P30);
             }
-            if (True == VESAResolutionRefreshRate1400x1050P60)
+            if (VESAResolutionRefreshRate1400x1050P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1400x1050P60);
             }
-            if (True == VESAResolutionRefreshRate1440x900P30)
+            if (VESAResolutionRefreshRate1440x900P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1440x900P30);
             }
-            if (True == VESAResolutionRefreshRate1440x900P60)
+            if (VESAResolutionRefreshRate1440x900P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1440x900P60);
             }
-            if (True == VESAResolutionRefreshRate1600x900P30)
+            if (VESAResolutionRefreshRate1600x900P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1600x900P30);
             }
-            if (True == VESAResolutionRefreshRate1600x900P60)
+            if (VESAResolutionRefreshRate1600x900P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1600x900P60);
             }
-            if (True == VESAResolutionRefreshRate1600x1200P30)
+            if (VESAResolutionRefreshRate1600x1200P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1600x1200P30);
             }
-            if (True == VESAResolutionRefreshRate1600x1200P60)
+            if (VESAResolutionRefreshRate1600x1200P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1600x1200P60);
             }
-            if (True == VESAResolutionRefreshRate1680x1024P30)
+            if (VESAResolutionRefreshRate1680x1024P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1680x1024P30);
             }
-            if (True == VESAResolutionRefreshRate1680x1024P60)
+            if (VESAResolutionRefreshRate1680x1024P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1680x1024P60);
             }
-            if (True == VESAResolutionRefreshRate1680x1050P30)
+            if (VESAResolutionRefreshRate1680x1050P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1680x1050P30);
             }
-            if (True == VESAResolutionRefreshRate1680x1050P60)
+            if (VESAResolutionRefreshRate1680x1050P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1680x1050P60);
             }
-            if (True == VESAResolutionRefreshRate1920x1200P30)
+            if (VESAResolutionRefreshRate1920x1200P30)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1920x1200P30);
             }
-            if (True == VESAResolutionRefreshRate1920x1200P60)
+            if (VESAResolutionRefreshRate1920x1200P60)
             {
                 tmp32 |= (UInt32)(VESABitMaps.VESAResolutionRefreshRate1920x1200P60);
             }
@@ -650,51 +649,51 @@ namespace Pritebex.DCWiFiDisplay
             start++;
 
             tmp32 = 0;
-            if (True == HHResolutionRefreshRate800x480P30)
+            if (HHResolutionRefreshRate800x480P30)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate800x480P30);
             }
-            if (True == HHResolutionRefreshRate800x480P60)
+            if (HHResolutionRefreshRate800x480P60)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate800x480P60);
             }
-            if (True == HHResolutionRefreshRate854x480P30)
+            if (HHResolutionRefreshRate854x480P30)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate854x480P30);
             }
-            if (True == HHResolutionRefreshRate854x480P60)
+            if (HHResolutionRefreshRate854x480P60)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate854x480P60);
             }
-            if (True == HHResolutionRefreshRate864x480P30)
+            if (HHResolutionRefreshRate864x480P30)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate864x480P30);
             }
-            if (True == HHResolutionRefreshRate864x480P60)
+            if (HHResolutionRefreshRate864x480P60)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate864x480P60);
             }
-            if (True == HHResolutionRefreshRate640x360P30)
+            if (HHResolutionRefreshRate640x360P30)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate640x360P30);
             }
-            if (True == HHResolutionRefreshRate640x360P60)
+            if (HHResolutionRefreshRate640x360P60)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate640x360P60);
             }
-            if (True == HHResolutionRefreshRate960x540P30)
+            if (HHResolutionRefreshRate960x540P30)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate960x540P30);
             }
-            if (True == HHResolutionRefreshRate960x540P60)
+            if (HHResolutionRefreshRate960x540P60)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate960x540P60);
             }
-            if (True == HHResolutionRefreshRate848x480P30)
+            if (HHResolutionRefreshRate848x480P30)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate848x480P30);
             }
-            if (True == HHResolutionRefreshRate848x480P60)
+            if (HHResolutionRefreshRate848x480P60)
             {
                 tmp32 |= (UInt32)(HHBitMaps.HHResolutionRefreshRate848x480P60);
             }
@@ -730,34 +729,34 @@ namespace Pritebex.DCWiFiDisplay
             dest[start] = (Byte)(Tmp8 | (nativeResolutionModeIndex << 3));
             start++;
             Tmp8 = (Byte)0;
-            if (True == profileCBP)
+            if (profileCBP)
             {
                 Tmp8 |= (Byte)(ProfileBitMaps.ProfileCBP);
             }
-            if (True == profileCHP)
+            if (profileCHP)
             {
                 Tmp8 |= (Byte)(ProfileBitMaps.ProfileCHP);
             }
             dest[start] = Tmp8;
             start++;
             Tmp8 = (Byte)0;
-            if (True == LevelsH264L3_1)
+            if (LevelsH264L3_1)
             {
                 Tmp8 |= (Byte)(LevelBitMaps.Level3_1);
             }
-            if (True == LevelsH264L3_2)
+            if (LevelsH264L3_2)
             {
                 Tmp8 |= (Byte)(LevelBitMaps.level3_2);
             }
-            if (True == LevelsH264L4)
+            if (LevelsH264L4)
             {
                 Tmp8 |= (Byte)(LevelBitMaps.Level4);
             }
-            if (True == LevelsH264L4_1)
+            if (LevelsH264L4_1)
             {
                 Tmp8 |= (Byte)(LevelBitMaps.Level4_1);
             }
-            if (True == LevelsH264L4_2)
+            if (LevelsH264L4_2)
             {
                 Tmp8 |= (Byte)(LevelBitMaps.Level4_2);
             }
@@ -783,13 +782,13 @@ namespace Pritebex.DCWiFiDisplay
             dest[start] = GetByte(Tmp16, 1);
             start++;
             Tmp8 = 0;
-            if (videoFrameRateControlSupported == True)
+            if (videoFrameRateControlSupported)
             {
                 Tmp8 |= (Byte)VideoFrameControlBitMaps.VideoFrameSupporte;
             }
             Tmp8 |= (Byte)((videoFrameRateControlAllowedTimeInterval << 1) &
                             (Byte)VideoFrameControlBitMaps.AllowedTimeInterval);
-            if (videoFrameRateControlChangeSupported == True)
+            if (videoFrameRateControlChangeSupported)
             {
                 Tmp8 |= (Byte)VideoFrameControlBitMaps.SupportFrameRateChange;
             }

@@ -402,17 +402,16 @@ namespace Pritebex.DCWlan
 
         public UInt16 GetWFDInformation()
         {
-            const Boolean ON = true;
             UInt16 retValue = 0;
 
             retValue |= (UInt16)type;
-            if (coupledSinkByWFDSource == ON) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSourceSupport; }
-            if (coupledSinkByWFDSink == ON) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSinkSupport; }
-            if (sessionAvailable == ON) { retValue |= (UInt16)WFDInfoBitMaps.AvailableForWFDSession; }
-            if (supportWSD == ON) { retValue |= (UInt16)WFDInfoBitMaps.WSDSupporte; }
+            if (coupledSinkByWFDSource) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSourceSupport; }
+            if (coupledSinkByWFDSink) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSinkSupport; }
+            if (sessionAvailable) { retValue |= (UInt16)WFDInfoBitMaps.AvailableForWFDSession; }
+            if (supportWSD) { retValue |= (UInt16)WFDInfoBitMaps.WSDSupporte; }
             if (preferP2P == false) { retValue |= (UInt16)WFDInfoBitMaps.PreferConnTDLS; }
-            if (supportHDCP == ON) { retValue |= (UInt16)WFDInfoBitMaps.HDCPSupport; }
-            if (supportSync == ON) { retValue |= (UInt16)WFDInfoBitMaps.SyncSupport; }
+            if (supportHDCP) { retValue |= (UInt16)WFDInfoBitMaps.HDCPSupport; }
+            if (supportSync) { retValue |= (UInt16)WFDInfoBitMaps.SyncSupport; }
 
             return retValue;
         }
@@ -536,10 +535,9 @@ namespace Pritebex.DCWlan
 
         public byte GetCoupledSinkStatus()
         {
-            const Boolean ON = true;
             byte ret = 0;
-            if (coupled == ON) { ret |= (byte)WFDSinkStatusBitMaps.Coupled; }
-            if (teardownCoupling == ON) { ret |= (byte)WFDSinkStatusBitMaps.TeardownCoupling; }
+            if (coupled) { ret |= (byte)WFDSinkStatusBitMaps.Coupled; }
+            if (teardownCoupling) { ret |= (byte)WFDSinkStatusBitMaps.TeardownCoupling; }
 
             return ret;
         }

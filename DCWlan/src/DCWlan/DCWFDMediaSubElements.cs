@@ -363,54 +363,52 @@ namespace Pritebex.DCWlan
 
         public override int CopyToByteArray(byte[] dest, int start, int maxLen)
         {
-            bool cmpVal = true;
-
             /// Generate Video Capability field
             uint temp = 0;
 
-            if (D3Cap1920x540p540p24TopBottom == cmpVal)
+            if (D3Cap1920x540p540p24TopBottom)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1920x540p540p24TopBottom);
 
-            if (D3Cap1280x360p360p60TopBottom == cmpVal)
+            if (D3Cap1280x360p360p60TopBottom)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x360p360p60TopBottom);
 
-            if (D3Cap1280x360p360p50TopBottom == cmpVal)
+            if (D3Cap1280x360p360p50TopBottom)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x360p360p50TopBottom);
 
-            if (D3Cap1920x1080p24x2FrameSeq == cmpVal)
+            if (D3Cap1920x1080p24x2FrameSeq)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1920x1080p24x2FrameSeq);
 
-            if (D3Cap1280x720p60x2FrameSeq == cmpVal)
+            if (D3Cap1280x720p60x2FrameSeq)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p60x2FrameSeq);
 
-            if (D3Cap1280x720p30x2FrameSeq == cmpVal)
+            if (D3Cap1280x720p30x2FrameSeq)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p30x2FrameSeq);
 
-            if (D3Cap1280x720p50x2FrameSeq == cmpVal)
+            if (D3Cap1280x720p50x2FrameSeq)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p50x2FrameSeq);
 
-            if (D3Cap1280x720p25x2FrameSeq == cmpVal)
+            if (D3Cap1280x720p25x2FrameSeq)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p25x2FrameSeq);
 
-            if (D3Cap1920x1080p45p1080p24FrameParking == cmpVal)
+            if (D3Cap1920x1080p45p1080p24FrameParking)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1920x1080p45p1080p24FrameParking);
 
-            if (D3Cap1280x720p30p720p60FrameParking == cmpVal)
+            if (D3Cap1280x720p30p720p60FrameParking)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p60FrameParking);
 
-            if (D3Cap1280x720p30p720p30FrameParking == cmpVal)
+            if (D3Cap1280x720p30p720p30FrameParking)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p30FrameParking);
 
-            if (D3Cap1280x720p30p720p50FrameParking == cmpVal)
+            if (D3Cap1280x720p30p720p50FrameParking)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p50FrameParking);
 
-            if (D3Cap1280x720p30p720p25FrameParking == cmpVal)
+            if (D3Cap1280x720p30p720p25FrameParking)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap1280x720p30p720p25FrameParking);
 
-            if (D3Cap960p960x1080i60SideBySide == cmpVal)
+            if (D3Cap960p960x1080i60SideBySide)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap960p960x1080i60SideBySide);
 
-            if (D3Cap960p960x1080i50SideBySide == cmpVal)
+            if (D3Cap960p960x1080i50SideBySide)
                 temp = (uint)(temp | (uint)D3VideoCapabilityBitMaps.D3Cap960p960x1080i50SideBySide);
 
             /// Now write the video subElement into the final buffer
@@ -443,12 +441,12 @@ namespace Pritebex.DCWlan
 
             /// Generate byte 7
             temptemp = 0;
-            if (this.ProfileCBP == cmpVal)
+            if (this.ProfileCBP)
             {
                 temptemp = (byte)(temptemp | (byte)ProfileBitMaps.ProfileCBP);
             }
 
-            if (this.ProfileCHP == cmpVal)
+            if (this.ProfileCHP)
             {
                 temptemp = (byte)(temptemp | (byte)ProfileBitMaps.ProfileCHP);
             }
@@ -456,27 +454,27 @@ namespace Pritebex.DCWlan
 
             // Generate byte 8
             temptemp = 0;
-            if (this.LevelsH264L3_1 == cmpVal)
+            if (this.LevelsH264L3_1)
             {
                 temptemp = (byte)(temptemp | (byte)LevelBitMaps.Level3_1);
             }
 
-            if (this.LevelsH264L3_2 == cmpVal)
+            if (this.LevelsH264L3_2)
             {
                 temptemp = (byte)(temptemp | (byte)LevelBitMaps.level3_2);
             }
 
-            if (this.LevelsH264L4 == cmpVal)
+            if (this.LevelsH264L4)
             {
                 temptemp = (byte)(temptemp | (byte)LevelBitMaps.Level4);
             }
 
-            if (this.LevelsH264L4_1 == cmpVal)
+            if (this.LevelsH264L4_1)
             {
                 temptemp = (byte)(temptemp | (byte)LevelBitMaps.Level4_1);
             }
 
-            if (this.LevelsH264L4_2 == cmpVal)
+            if (this.LevelsH264L4_2)
             {
                 temptemp = (byte)(temptemp | (byte)LevelBitMaps.Level4_2);
             }
@@ -504,7 +502,7 @@ namespace Pritebex.DCWlan
             // Generate byte 14
             temptemp = 0;
 
-            if (this.VideoFrameRateControlSupported == cmpVal)
+            if (this.VideoFrameRateControlSupported)
             {
                 temptemp = (byte)(temptemp | (byte)VideoFrameControlBitMaps.VideoFrameSupporte);
             }
@@ -512,7 +510,7 @@ namespace Pritebex.DCWlan
             temptemp = (byte)(temptemp | ((byte)(this.VideoFrameRateControlAllowedTimeInterval << 1) &
                 (byte)VideoFrameControlBitMaps.AllowedTimeInterval));
 
-            if (this.VideoFrameRateControlChangeSupported == cmpVal)
+            if (this.VideoFrameRateControlChangeSupported)
             {
                 temptemp = (byte)(temptemp | (byte)VideoFrameControlBitMaps.SupportFrameRateChange);
             }
@@ -750,14 +748,13 @@ namespace Pritebex.DCWlan
         /// Audio formats content</returns>
         public override int CopyToByteArray(byte[] dest, int start, int maxLen)
         {
-            bool cmpVal = true;
             uint temp = 0;
 
             // Bytes 6 to 9 -- LPCM modes
-            if (LPCMModesSupport2ChannelLPCMAudio == cmpVal)
+            if (LPCMModesSupport2ChannelLPCMAudio)
                 temp = temp | (uint)LPCMModesBitMaps.LPCMModesSupport2ChannelLPCMAudio;
 
-            if (LPCMModesSupportOtherAudioFormat == cmpVal)
+            if (LPCMModesSupportOtherAudioFormat)
                 temp = temp | (uint)LPCMModesBitMaps.LPCMModesSupportOtherAudioFormat;
 
             // Write the state data
@@ -772,16 +769,16 @@ namespace Pritebex.DCWlan
             // Bytes 11 to 14 -- ACC modes
             temp = 0;
 
-            if (ACCModesSupport2Channel == cmpVal)
+            if (ACCModesSupport2Channel)
                 temp = temp | (uint)ACCModesBitMaps.ACCModesSupport2Channel;
 
-            if (ACCModesSupport4Channel == cmpVal)
+            if (ACCModesSupport4Channel)
                 temp = temp | (uint)ACCModesBitMaps.ACCModesSupport4Channel;
 
-            if (ACCModesSupport6Channel == cmpVal)
+            if (ACCModesSupport6Channel)
                 temp = temp | (uint)ACCModesBitMaps.ACCModesSupport6Channel;
 
-            if (ACCModesSupport8Channel == cmpVal)
+            if (ACCModesSupport8Channel)
                 temp = temp | (uint)ACCModesBitMaps.ACCModesSupport8Channel;
 
             // Write the state data
@@ -796,13 +793,13 @@ namespace Pritebex.DCWlan
             // Bytes 16 to 19 -- AC 3 bit maps
             temp = 0;
 
-            if (AC3ModesSupport2Channel == cmpVal)
+            if (AC3ModesSupport2Channel)
                 temp = temp | (uint)AC3ModesBitMaps.AC3ModesSupport2Channel;
 
-            if (AC3ModesSupport4Channel == cmpVal)
+            if (AC3ModesSupport4Channel)
                 temp = temp | (uint)AC3ModesBitMaps.AC3ModesSupport4Channel;
 
-            if (AC3ModesSupport6Channel == cmpVal)
+            if (AC3ModesSupport6Channel)
                 temp = temp | (uint)AC3ModesBitMaps.AC3ModesSupport6Channel;
 
             // Write the state data
@@ -931,14 +928,13 @@ namespace Pritebex.DCWlan
         /// as length of content protection content</returns>
         public override int CopyToByteArray(byte[] dest, int start, int maxLen)
         {
-            bool cmpVal = true;
             byte temptemp = 0;
 
             // Byte 6 -- Content Protection Version bit             
             temptemp = 0;
 
             // Check for 2.0 version support
-            if (ContentProtectionHDCP20Supported == cmpVal)
+            if (ContentProtectionHDCP20Supported)
                 temptemp = (byte)(temptemp | (byte)ContentProtectionBitMaps.ContentProtectionHDCP20Supported);
 
             // Write the state data

@@ -475,59 +475,57 @@ namespace Pritebex.DCWlan
 
         public override int CopyToByteArray(byte[] dest, int start, int maxLen)
         {
-            bool set = true;
-            
             UInt32 temp = 0;
 
-            if (CEAResolutionRefreshRate640x480P60 == set)
+            if (CEAResolutionRefreshRate640x480P60)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate640x480P60);
 
-            if (CEAResolutionRefreshRate720x480P60 == set)
+            if (CEAResolutionRefreshRate720x480P60)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate720x480P60);
 	        
-            if (CEAResolutionRefreshRate720x480I60 == set)
+            if (CEAResolutionRefreshRate720x480I60)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate720x480I60);
 
-	        if (CEAResolutionRefreshRate720x576P50 == set)
+	        if (CEAResolutionRefreshRate720x576P50)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate720x576P50);
 
-	        if (CEAResolutionRefreshRate720x576I50 == set)
+	        if (CEAResolutionRefreshRate720x576I50)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate720x576I50);
 
-            if (CEAResolutionRefreshRate1280x720P30 == set)
+            if (CEAResolutionRefreshRate1280x720P30)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1280x720P30);
 
-            if (CEAResolutionRefreshRate1280x720P60 == set)
+            if (CEAResolutionRefreshRate1280x720P60)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1280x720P60);
 	        
-            if (CEAResolutionRefreshRate1920x1080P30 == set)
+            if (CEAResolutionRefreshRate1920x1080P30)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080P30);
 
-            if (CEAResolutionRefreshRate1920x1080P60 == set)
+            if (CEAResolutionRefreshRate1920x1080P60)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080P60);
 
-	        if (CEAResolutionRefreshRate1920x1080I60 == set)
+	        if (CEAResolutionRefreshRate1920x1080I60)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080I60);
 
-	        if (CEAResolutionRefreshRate1280x720P25 == set)
+	        if (CEAResolutionRefreshRate1280x720P25)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1280x720P25);
         	
-            if (CEAResolutionRefreshRate1280x720P50 == set)
+            if (CEAResolutionRefreshRate1280x720P50)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1280x720P50);
 
-	        if (CEAResolutionRefreshRate1920x1080P25 == set)
+	        if (CEAResolutionRefreshRate1920x1080P25)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080P25);
 	        
-            if (CEAResolutionRefreshRate1920x1080P50 == set)
+            if (CEAResolutionRefreshRate1920x1080P50)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080P50);
 
-	        if (CEAResolutionRefreshRate1920x1080I50 == set)
+	        if (CEAResolutionRefreshRate1920x1080I50)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080I50);
 	        
-            if (CEAResolutionRefreshRate1280x720P24 == set)
+            if (CEAResolutionRefreshRate1280x720P24)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1280x720P24);
 
-	        if (CEAResolutionRefreshRate1920x1080P24 == set)
+	        if (CEAResolutionRefreshRate1920x1080P24)
                 temp = (UInt32)(temp | (UInt32)CEABitMaps.CEAResolutionRefreshRate1920x1080P24);
 
 	        dest[start++] = GetByte(temp, 0);
@@ -537,94 +535,94 @@ namespace Pritebex.DCWlan
 	       
 	        temp = 0;
 
-	        if (VESAResolutionRefreshRate800x600P30 == set)
+	        if (VESAResolutionRefreshRate800x600P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate800x600P30);
 
-	        if (VESAResolutionRefreshRate800x600P60 == set)
+	        if (VESAResolutionRefreshRate800x600P60)
 	            temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate800x600P60);
 	        
-            if (VESAResolutionRefreshRate1024x768P30 == set)
+            if (VESAResolutionRefreshRate1024x768P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1024x768P30);
 
-	        if (VESAResolutionRefreshRate1024x768P60 == set)
+	        if (VESAResolutionRefreshRate1024x768P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1024x768P60);
 
-	        if (VESAResolutionRefreshRate1152x864P30 == set)
+	        if (VESAResolutionRefreshRate1152x864P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1152x864P30);
 
-	        if (VESAResolutionRefreshRate1152x864P60 == set)
+	        if (VESAResolutionRefreshRate1152x864P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1152x864P60);
 
-	        if (VESAResolutionRefreshRate1280x768P30 == set)
+	        if (VESAResolutionRefreshRate1280x768P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1280x768P30);
 
-	        if (VESAResolutionRefreshRate1280x768P60 == set)
+	        if (VESAResolutionRefreshRate1280x768P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1280x768P60);
 
-	        if (VESAResolutionRefreshRate1280x800P30 == set)
+	        if (VESAResolutionRefreshRate1280x800P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1280x800P30);
 
-	        if (VESAResolutionRefreshRate1280x800P60 == set)
+	        if (VESAResolutionRefreshRate1280x800P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1280x800P60);
 
-	        if (VESAResolutionRefreshRate1360x768P30 == set)
+	        if (VESAResolutionRefreshRate1360x768P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1360x768P30);
 
-	        if (VESAResolutionRefreshRate1360x768P60 == set)
+	        if (VESAResolutionRefreshRate1360x768P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1360x768P60);
         	
-            if (VESAResolutionRefreshRate1366x768P30 == set)
+            if (VESAResolutionRefreshRate1366x768P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1366x768P30);
 
-	        if (VESAResolutionRefreshRate1366x768P60 == set)
+	        if (VESAResolutionRefreshRate1366x768P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1366x768P60);
         	
-            if (VESAResolutionRefreshRate1280x1024P30 == set)
+            if (VESAResolutionRefreshRate1280x1024P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1280x1024P30);
 	        
-            if (VESAResolutionRefreshRate1280x1024P60 == set)
+            if (VESAResolutionRefreshRate1280x1024P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1280x1024P60);
 
-	        if (VESAResolutionRefreshRate1400x1050P30 == set)
+	        if (VESAResolutionRefreshRate1400x1050P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1400x1050P30);
 
-	        if (VESAResolutionRefreshRate1400x1050P60 == set)
+	        if (VESAResolutionRefreshRate1400x1050P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1400x1050P60);
 
-	        if (VESAResolutionRefreshRate1440x900P30 == set)
+	        if (VESAResolutionRefreshRate1440x900P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1440x900P30);
 	        
-            if (VESAResolutionRefreshRate1440x900P60 == set)
+            if (VESAResolutionRefreshRate1440x900P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1440x900P60);
 	        
-            if (VESAResolutionRefreshRate1600x900P30 == set)
+            if (VESAResolutionRefreshRate1600x900P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1600x900P30);
         	
-            if (VESAResolutionRefreshRate1600x900P60 == set)
+            if (VESAResolutionRefreshRate1600x900P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1600x900P60);
 	        
-            if (VESAResolutionRefreshRate1600x1200P30 == set)
+            if (VESAResolutionRefreshRate1600x1200P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1600x1200P30);
 
-	        if (VESAResolutionRefreshRate1600x1200P60 == set)
+	        if (VESAResolutionRefreshRate1600x1200P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1600x1200P60);
 
-	        if (VESAResolutionRefreshRate1680x1024P30 == set)
+	        if (VESAResolutionRefreshRate1680x1024P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1680x1024P30);
 
-	        if (VESAResolutionRefreshRate1680x1024P60 == set)
+	        if (VESAResolutionRefreshRate1680x1024P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1680x1024P60);
 
-	        if (VESAResolutionRefreshRate1680x1050P30 == set)
+	        if (VESAResolutionRefreshRate1680x1050P30)
                 temp = (UInt32)(temp |(UInt32)VESABitMaps.VESAResolutionRefreshRate1680x1050P30);
         	
-            if (VESAResolutionRefreshRate1680x1050P60 == set)
+            if (VESAResolutionRefreshRate1680x1050P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1680x1050P60);
 
-	        if (VESAResolutionRefreshRate1920x1200P30 == set)
+	        if (VESAResolutionRefreshRate1920x1200P30)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1920x1200P30);
 	        
-            if (VESAResolutionRefreshRate1920x1200P60 == set)
+            if (VESAResolutionRefreshRate1920x1200P60)
                 temp = (UInt32)(temp | (UInt32)VESABitMaps.VESAResolutionRefreshRate1920x1200P60);
 
 	        dest[start++] = GetByte(temp, 0);
@@ -634,40 +632,40 @@ namespace Pritebex.DCWlan
 	        
 	        temp = 0;
 
-	        if (HHResolutionRefreshRate800x480P30 == set)
+	        if (HHResolutionRefreshRate800x480P30)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate800x480P30);
         	
-            if (HHResolutionRefreshRate800x480P60 == set)
+            if (HHResolutionRefreshRate800x480P60)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate800x480P60);
 
-	        if (HHResolutionRefreshRate854x480P30 == set)
+	        if (HHResolutionRefreshRate854x480P30)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate854x480P30);
 
-            if (HHResolutionRefreshRate854x480P60 == set)
+            if (HHResolutionRefreshRate854x480P60)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate854x480P60);
 
-	        if (HHResolutionRefreshRate864x480P30 == set)
+	        if (HHResolutionRefreshRate864x480P30)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate864x480P30);
 
-	        if (HHResolutionRefreshRate864x480P60 == set)
+	        if (HHResolutionRefreshRate864x480P60)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate864x480P60);
 
-	        if (HHResolutionRefreshRate640x360P30 == set)
+	        if (HHResolutionRefreshRate640x360P30)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate640x360P30);
 	        
-            if (HHResolutionRefreshRate640x360P60 == set)
+            if (HHResolutionRefreshRate640x360P60)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate640x360P60);
 
-	        if (HHResolutionRefreshRate960x540P30 == set)
+	        if (HHResolutionRefreshRate960x540P30)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate960x540P30);
         	
-            if (HHResolutionRefreshRate960x540P60 == set)
+            if (HHResolutionRefreshRate960x540P60)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate960x540P60);
 
-	        if (HHResolutionRefreshRate848x480P30 == set)
+	        if (HHResolutionRefreshRate848x480P30)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate848x480P30);
 	        
-            if (HHResolutionRefreshRate848x480P60 == set)
+            if (HHResolutionRefreshRate848x480P60)
                 temp = (UInt32)(temp | (UInt32)HHBitMaps.HHResolutionRefreshRate848x480P60);
 
 	        dest[start++] = GetByte(temp, 0);
@@ -686,24 +684,24 @@ namespace Pritebex.DCWlan
 
 	        temp1 = 0;
 
-	        if (ProfileCBP == set)
+	        if (ProfileCBP)
                 temp1 = (byte)(temp1 | (byte)ProfileBitMaps.ProfileCBP);
-	        if (ProfileCHP == set) 
+	        if (ProfileCHP) 
                 temp1 = (byte)(temp1 | (byte)ProfileBitMaps.ProfileCHP);
 
 	        dest[start++] = temp1;
 
             temp1 = 0;
 
-	        if (LevelsH264L3_1 == set ) 
+	        if (LevelsH264L3_1) 
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level3_1);
-	        if (LevelsH264L3_2 == set ) 
+	        if (LevelsH264L3_2) 
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.level3_2);
-	        if (LevelsH264L4 == set)
+	        if (LevelsH264L4)
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level4);
-	        if (LevelsH264L4_1 == set )
+	        if (LevelsH264L4_1)
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level4_1);
-	        if (LevelsH264L4_2 == set )
+	        if (LevelsH264L4_2)
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level4_2);
 
 	        dest[start++] = temp1;
@@ -723,11 +721,11 @@ namespace Pritebex.DCWlan
 	        
             temp1 = 0;
 
-	        if (VideoFrameRateControlSupported == set)
+	        if (VideoFrameRateControlSupported)
                 temp1 = (byte)(temp1 | (byte)VideoFrameControlBitMaps.VideoFrameSupporte);
 
             temp1 = (byte)(temp1 | (byte)((byte)(this.VideoFrameRateControlAllowedTimeInterval << 1) & (byte)VideoFrameControlBitMaps.AllowedTimeInterval));
-            if (VideoFrameRateControlChangeSupported == set)
+            if (VideoFrameRateControlChangeSupported)
                 temp1 = (byte)(temp1 | (byte)VideoFrameControlBitMaps.SupportFrameRateChange);
 	        
             dest[start++] = temp1;

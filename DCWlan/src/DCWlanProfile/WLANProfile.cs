@@ -64,7 +64,7 @@ namespace DCWlanProfile {
 
         connectionModeSpecified = true;
 
-        connectionMode = value.autoConnect == true ?
+        connectionMode = value.autoConnect ?
             WLANProfileConnectionMode.auto :
                 WLANProfileConnectionMode.manual;
 
