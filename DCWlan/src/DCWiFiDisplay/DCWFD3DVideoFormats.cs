@@ -79,7 +79,7 @@ namespace Pritebex.DCWiFiDisplay
         private enum LevelBitMaps
         {
             Level3_1 = 0x01,
-            level3_2 = 0x02,
+            Level3_2 = 0x02,
             Level4 = 0x04,
             Level4_1 = 0x08,
             Level4_2 = 0x10,
@@ -93,7 +93,7 @@ namespace Pritebex.DCWiFiDisplay
 
         private enum VideoFrameControlBitMaps
         {
-            VideoFrameSupporte = 0x01,
+            VideoFrameSupport = 0x01,
             AllowedTimeInterval = 0x0E,
             SupportFrameRateChange = 0x10,
         };
@@ -158,7 +158,7 @@ namespace Pritebex.DCWiFiDisplay
             //BYTE7
             value8 = displayIEs[start++];
             this.LevelsH264L3_1 = ((value8 & (byte)LevelBitMaps.Level3_1) != 0);
-            this.LevelsH264L3_2 = ((value8 & (byte)LevelBitMaps.level3_2) != 0);
+            this.LevelsH264L3_2 = ((value8 & (byte)LevelBitMaps.Level3_2) != 0);
             this.LevelsH264L4 = ((value8 & (byte)LevelBitMaps.Level4) != 0);
             this.LevelsH264L4_1 = ((value8 & (byte)LevelBitMaps.Level4_1) != 0);
             this.LevelsH264L4_2 = ((value8 & (byte)LevelBitMaps.Level4_2) != 0);
@@ -183,7 +183,7 @@ namespace Pritebex.DCWiFiDisplay
 
             //BYTE13
             value8 = displayIEs[start++];
-            this.videoFrameRateControlSupported = ((value8 & (byte)VideoFrameControlBitMaps.VideoFrameSupporte) != 0);
+            this.videoFrameRateControlSupported = ((value8 & (byte)VideoFrameControlBitMaps.VideoFrameSupport) != 0);
             this.videoFrameRateControlAllowedTimeInterval = (value8 & (byte)VideoFrameControlBitMaps.AllowedTimeInterval) >>1;
             this.videoFrameRateControlChangeSupported = ((value8 & (byte)VideoFrameControlBitMaps.SupportFrameRateChange) != 0);
 
@@ -347,7 +347,7 @@ namespace Pritebex.DCWiFiDisplay
             }
             if (this.LevelsH264L3_2)
             {
-                value8 |= (byte)LevelBitMaps.level3_2;
+                value8 |= (byte)LevelBitMaps.Level3_2;
             }
             if (this.LevelsH264L4)
             {
@@ -383,7 +383,7 @@ namespace Pritebex.DCWiFiDisplay
             value8 = 0;
             if (this.videoFrameRateControlSupported)
             {
-                value8 |=(byte)VideoFrameControlBitMaps.VideoFrameSupporte;
+                value8 |=(byte)VideoFrameControlBitMaps.VideoFrameSupport;
             }
             value8 |= (byte)((byte)(this.videoFrameRateControlAllowedTimeInterval<<1)&(byte)VideoFrameControlBitMaps.AllowedTimeInterval);
             if (this.videoFrameRateControlChangeSupported)
@@ -392,14 +392,12 @@ namespace Pritebex.DCWiFiDisplay
             }
             dest[start++] = value8;
 
-            Int32 ret = this._fieldSize;
-            return ret;
+            return this._fieldSize;
         }
 
         public override byte SubElementId()
         {
-            byte key = 4;
-            return key;
+            return (byte)DCWFDSubElementID.DCWFD3DVideoFormats;
         }
     }
 }

@@ -204,14 +204,12 @@ namespace Pritebex.DCWiFiDisplay
             //BYTE15
             dest[start++] = (byte)this.AC3DecoderLatency;
 
-            Int32 ret = this._fieldSize;
-            return ret;
+            return this._fieldSize;
         }
 
         public override byte SubElementId()
         {
-            byte id = 2;
-            return id;
+            return (byte)DCWFDSubElementID.DCWFDAudioFormats;
         }
     }
 }

@@ -81,8 +81,7 @@ namespace Pritebex.DCWiFiDisplay
 
         public override byte SubElementId()
         {
-            byte id = 5;
-            return id;
+            return (byte)DCWFDSubElementID.DCWFDContentProtection;
         }
     }
 }

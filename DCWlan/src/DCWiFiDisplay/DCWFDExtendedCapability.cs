@@ -89,8 +89,7 @@ namespace Pritebex.DCWiFiDisplay
 
        public override byte SubElementId()
        {
-           byte id = 7;
-           return id;
+           return (byte)DCWFDSubElementID.DCWFDExtendedCapability;
        }
     }
 }

@@ -6,19 +6,13 @@ namespace Pritebex.DCWiFiDisplay {
         protected byte _fieldSize = 0;
         
         public string ToIEString() {
-            string ret = null;
-
-            ret = null;
             byte fieldSizeTotal = FieldSize();
             byte[] bytes = new byte[fieldSizeTotal];
-            byte subId = SubElementId();
-            ret = subId.ToString();
-            byte fieldSize = fieldSizeTotal;
-            ret = ret + " " + fieldSize.ToString("X4");
+            string ret = SubElementId().ToString();
+            ret = ret + " " + fieldSizeTotal.ToString("X4");
             CopyToByteArray(bytes, 0, fieldSizeTotal);
             for (int i = 0; i < fieldSizeTotal; i ++) {
-                byte b = bytes[i];
-                ret = ret + b.ToString("X2");
+                ret = ret + bytes[i].ToString("X2");
             }
             
             return ret;
@@ -26,8 +20,7 @@ namespace Pritebex.DCWiFiDisplay {
 
         public abstract int CopyToByteArray(byte[] dest, int start, int maxLen);
         public virtual byte FieldSize() {
-            byte ret = _fieldSize;
-            return ret;
+            return _fieldSize;
         }
         public abstract byte SubElementId();
         [return: MarshalAs(UnmanagedType.U1)]
@@ -87,7 +80,7 @@ namespace Pritebex.DCWiFiDisplay {
             CoupledSourceSupport = 0x04,
             CoupledSinkSupport = 0x08,
             AvailableForWFDSession = 0x10,
-            WSDSupporte = 0x40,
+            WSDSupport = 0x40,
             PreferConnTDLS = 0x80,
             HDCPSupport = 0x100,
             SyncSupport = 0x200
@@ -111,7 +104,6 @@ namespace Pritebex.DCWiFiDisplay {
             if (!CheckBufferSize(displayIEs, start, len))
                 return false;
 
-            wfdinfo = 0;
             wfdinfo = displayIEs[start];
             start ++;
             wfdinfo <<= 8;
@@ -135,7 +127,7 @@ namespace Pritebex.DCWiFiDisplay {
             coupledSinkByWFDSink = (wfdinfo & (ushort)WFDInfoBitMaps.CoupledSinkSupport) != 0 ? true : false;
 
             sessionAvailable = ((wfdinfo & (ushort)WFDInfoBitMaps.AvailableForWFDSession) != 0) ? true : false;
-            supportWSD = ((wfdinfo & (ushort)WFDInfoBitMaps.WSDSupporte) != 0) ? true : false;
+            supportWSD = ((wfdinfo & (ushort)WFDInfoBitMaps.WSDSupport) != 0) ? true : false;
             supportHDCP = ((wfdinfo & (ushort)WFDInfoBitMaps.HDCPSupport) != 0) ? true : false;
             supportSync = ((wfdinfo & (ushort)WFDInfoBitMaps.SyncSupport) != 0) ? true : false;
 
@@ -188,8 +180,7 @@ namespace Pritebex.DCWiFiDisplay {
         }
 
         public override byte SubElementId() {
-            byte ret = 0;
-            return ret;
+            return (byte)DCWFDSubElementID.DCWFDDeviceInfo;
         }
 
         public ushort GetWFDInformation() {
@@ -203,7 +194,7 @@ namespace Pritebex.DCWiFiDisplay {
             if (sessionAvailable)
                 ret |= (ushort)WFDInfoBitMaps.AvailableForWFDSession;
             if (supportWSD)
-                ret |= (ushort)WFDInfoBitMaps.WSDSupporte;
+                ret |= (ushort)WFDInfoBitMaps.WSDSupport;
             if (preferP2P == false)
                 ret |= (ushort)WFDInfoBitMaps.PreferConnTDLS;
             if (supportHDCP)
@@ -214,8 +205,7 @@ namespace Pritebex.DCWiFiDisplay {
             return ret;
         }
         public ushort GetDeviceMaxThroughput() {
-            ushort ret = (ushort)maxAverageThroughput;
-            return ret;
+            return (ushort)maxAverageThroughput;
         }
     }
 
@@ -252,9 +242,7 @@ namespace Pritebex.DCWiFiDisplay {
 
         public override int CopyToByteArray(byte[] dest, int start, int maxLen) {
             int i;
-            byte[] bssid = null;
-
-            bssid = associatedBSSID.GetAddressBytes();
+            byte[] bssid = associatedBSSID.GetAddressBytes();
             if (bssid.Length == 6) {
                 for (i = 0; i < bssid.Length; i ++) {
                     dest[start] = bssid[i];
@@ -265,8 +253,7 @@ namespace Pritebex.DCWiFiDisplay {
         }
 
         public override byte SubElementId() {
-            byte ret = 1;
-            return ret;
+            return (byte)DCWFDSubElementID.DCWFDAssociatedBSSID;
         }
     }
 
@@ -282,7 +269,7 @@ namespace Pritebex.DCWiFiDisplay {
         [return: MarshalAs(UnmanagedType.U1)]
         protected override bool InitObjectFromByteArray(byte[] displayIEs, int start, int len) {
             int i;
-            byte[] magAddress = null;
+            byte[] macAddress = null;
             byte status = 0;
             if (!CheckBufferSize(displayIEs, start, len))
                 return false;
@@ -294,12 +281,12 @@ namespace Pritebex.DCWiFiDisplay {
             teardownCoupling = ((status & (ushort)WFDSinkStatusBitMaps.TeardownCoupling) != 0) ? true : false;
 
             if (len == 7) {
-                magAddress = new byte[6];
+                macAddress = new byte[6];
                 for (i = 0; i < 6; i ++) {
-                    magAddress[i] = displayIEs[start];
+                    macAddress[i] = displayIEs[start];
                     start ++;
                 }
-                coupledDeviceAddress = new PhysicalAddress(magAddress);
+                coupledDeviceAddress = new PhysicalAddress(macAddress);
             } else
                 coupledDeviceAddress = PhysicalAddress.None;
 
@@ -357,8 +344,7 @@ namespace Pritebex.DCWiFiDisplay {
         }
 
         public override byte SubElementId() {
-            byte ret = 6;
-            return ret;
+            return (byte)DCWFDSubElementID.DCWFDCoupledSinkInfo;
         }
 
         public override byte FieldSize() {

@@ -83,14 +83,12 @@ namespace Pritebex.DCWiFiDisplay
                 dest[start++] = (byte) 0x00;
             }
   
-            Int32 ret = this._fieldSize;
-            return ret;
+            return this._fieldSize;
         }
 
         public override byte SubElementId()
         {
-            byte id = 8;
-            return id;
+            return (byte)DCWFDSubElementID.DCWFDLocalIPAddress;
         }
     }
 }

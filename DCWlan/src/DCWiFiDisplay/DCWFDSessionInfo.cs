@@ -198,9 +198,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
     }
     public override byte SubElementId()
     {
-        byte num = 0;
-        num = 255;
-        return num;
+        return (byte)DCWFDSubElementID.DCWFDUnknown;
     }
 }
 public class DCWFDSessionInfo : DCWFDInfoSubElement {
@@ -285,9 +283,7 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
     }
     public override byte SubElementId()
     {
-        byte num = 0;
-        num = 9;
-        return num;
+        return (byte)DCWFDSubElementID.DCWFDSessionInfo;
     }
     public void AddDeviceInfoDescriptor(DCWFDDeviceInfoDescriptor descriptor)
     {
@@ -305,7 +301,7 @@ public class DCWFDInfoElement {
     {
         int startOffset, fsize;
         DCWFDSubElementID type;
-        this._set = new DCWFDInfoSubElement[10];
+        this._set = new DCWFDInfoSubElement[(int)DCWFDSubElementID.DCWFDMaxSize];
         if (((displayIEs == null) || (displayIEs.Length < 2)) || ((displayIEs == null) || (displayIEs.Length < 3))) //Validate data size
             return;
         startOffset = 0;

@@ -159,7 +159,7 @@ namespace Pritebex.DCWiFiDisplay
             Level4_2 = 16,
             Level4_1 = 8,
             Level4 = 4,
-            level3_2 = 2,
+            Level3_2 = 2,
             Level3_1 = 1
         };
 
@@ -182,7 +182,7 @@ namespace Pritebex.DCWiFiDisplay
         {
             SupportFrameRateChange = 16,
             AllowedTimeInterval = 14,
-            VideoFrameSupporte = 1
+            VideoFrameSupport = 1
         };
 
         protected override bool InitObjectFromByteArray(byte[] displayIEs, int start, int len)
@@ -313,7 +313,7 @@ namespace Pritebex.DCWiFiDisplay
             Tmp8 = displayIEs[start];
             start += 1;
             LevelsH264L3_1 = (Tmp8 & (byte)LevelBitMaps.Level3_1) != 0 ? true : false;
-            LevelsH264L3_2 = (Tmp8 & (byte)LevelBitMaps.level3_2) != 0 ? true : false;
+            LevelsH264L3_2 = (Tmp8 & (byte)LevelBitMaps.Level3_2) != 0 ? true : false;
             LevelsH264L4 = (Tmp8 & (byte)LevelBitMaps.Level4) != 0 ? true : false;
             LevelsH264L4_1 = (Tmp8 & (byte)LevelBitMaps.Level4_1) != 0 ? true : false;
             LevelsH264L4_2 = (Tmp8 & (byte)LevelBitMaps.Level4_2) != 0 ? true : false;
@@ -342,7 +342,7 @@ namespace Pritebex.DCWiFiDisplay
             Tmp8 = displayIEs[start];
             start += 1;
             videoFrameRateControlSupported = (Tmp8 &
-                (byte)VideoFrameControlBitMaps.VideoFrameSupporte) != 0 ? true : false;
+                (byte)VideoFrameControlBitMaps.VideoFrameSupport) != 0 ? true : false;
             videoFrameRateControlAllowedTimeInterval = (int)((Tmp8 &
                 (byte)VideoFrameControlBitMaps.AllowedTimeInterval) >> 1);
             videoFrameRateControlChangeSupported = (Tmp8 &
@@ -746,7 +746,7 @@ namespace Pritebex.DCWiFiDisplay
             }
             if (LevelsH264L3_2)
             {
-                Tmp8 |= (Byte)(LevelBitMaps.level3_2);
+                Tmp8 |= (Byte)(LevelBitMaps.Level3_2);
             }
             if (LevelsH264L4)
             {
@@ -784,7 +784,7 @@ namespace Pritebex.DCWiFiDisplay
             Tmp8 = 0;
             if (videoFrameRateControlSupported)
             {
-                Tmp8 |= (Byte)VideoFrameControlBitMaps.VideoFrameSupporte;
+                Tmp8 |= (Byte)VideoFrameControlBitMaps.VideoFrameSupport;
             }
             Tmp8 |= (Byte)((videoFrameRateControlAllowedTimeInterval << 1) &
                             (Byte)VideoFrameControlBitMaps.AllowedTimeInterval);
@@ -799,8 +799,7 @@ namespace Pritebex.DCWiFiDisplay
         }
         public override byte SubElementId()
         {
-            byte subElementId = 3;
-            return subElementId;
+            return (byte)DCWFDSubElementID.DCWFDVideoFormats;
         }
     }
 }

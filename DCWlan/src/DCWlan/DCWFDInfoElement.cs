@@ -126,7 +126,7 @@ namespace Pritebex.DCWlan
 
     public class DCWFDInfoElement
     {
-        private DCWFDInfoSubElement[] _set = new DCWFDInfoSubElement[10];
+        private DCWFDInfoSubElement[] _set = new DCWFDInfoSubElement[(int)DCWFDSubElementID.DCWFDMaxSize];
         private DCWpaSupplicantLib.WpaAdapterClass _wpaAdapter = null;
 
         private void IEByteArrayToObject(byte[] displayIEs)
@@ -220,61 +220,61 @@ namespace Pritebex.DCWlan
 
         public DCWFDDeviceInfo DCWFDDeviceInfoSub
         {
-            get { DCWFDDeviceInfo ret = (DCWFDDeviceInfo)_set[0]; return ret; }
+            get { return (DCWFDDeviceInfo)_set[0]; }
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDAssociatedBSSID DCWFDAssociatedBSSIDSub
         {
-            get { DCWFDAssociatedBSSID ret = (DCWFDAssociatedBSSID)_set[1]; return ret;}
+            get { return (DCWFDAssociatedBSSID)_set[1];}
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDAudioFormats DCWFDAudioFormatsSub
         {
-            get { DCWFDAudioFormats ret = (DCWFDAudioFormats)_set[2]; return ret; }
+            get { return (DCWFDAudioFormats)_set[2]; }
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDVideoFormats DCWFDVideoFormatsSub
         {
-            get { DCWFDVideoFormats ret = (DCWFDVideoFormats)_set[3]; return ret; }
+            get { return (DCWFDVideoFormats)_set[3]; }
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFD3DVideoFormats DCWFD3DVideoFormatsSub
         {
-            get { DCWFD3DVideoFormats ret = (DCWFD3DVideoFormats)_set[4]; return ret; }
+            get { return (DCWFD3DVideoFormats)_set[4]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDContentProtection DCWFDContentProtectionSub
         {
-            get { DCWFDContentProtection ret = (DCWFDContentProtection)_set[5]; return ret; }
+            get { return (DCWFDContentProtection)_set[5]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDCoupledSinkInfo DCWFDCoupledSinkInfoSub
         {
-            get { DCWFDCoupledSinkInfo ret = (DCWFDCoupledSinkInfo)_set[6]; return ret; }
+            get { return (DCWFDCoupledSinkInfo)_set[6]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDExtendedCapability DCWFDExtendedCapabilitySub
         {
-            get { DCWFDExtendedCapability ret = (DCWFDExtendedCapability)_set[7]; return ret; }
+            get { return (DCWFDExtendedCapability)_set[7]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDLocalIPAddress DCWFDLocalIPAddressSub
         {
-            get { DCWFDLocalIPAddress ret = (DCWFDLocalIPAddress)_set[8]; return ret; }
+            get { return (DCWFDLocalIPAddress)_set[8]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDSessionInfo DCWFDSessionInfoSub
         {
-            get { DCWFDSessionInfo ret = (DCWFDSessionInfo)_set[9]; return ret; }
+            get { return (DCWFDSessionInfo)_set[9]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
@@ -287,7 +287,7 @@ namespace Pritebex.DCWlan
             SyncSupport = 0x0200,
             HDCPSupport = 0x0100,
             PreferConnTDLS = 0x0080,
-            WSDSupporte = 0x0040,
+            WSDSupport = 0x0040,
             AvailableForWFDSession = 0x0010,
             CoupledSinkSupport = 0x0008,
             CoupledSourceSupport = 0x0004,
@@ -335,7 +335,7 @@ namespace Pritebex.DCWlan
             coupledSinkByWFDSource = ((0 == (temp & (UInt16)WFDInfoBitMaps.CoupledSourceSupport)) ? (false) : (true));
             coupledSinkByWFDSink = ((0 == (temp & (UInt16)WFDInfoBitMaps.CoupledSinkSupport)) ? (false) : (true));
             sessionAvailable = ((0 == (temp & (UInt16)WFDInfoBitMaps.AvailableForWFDSession)) ? (false) : (true));
-            supportWSD = ((0 == (temp & (UInt16)WFDInfoBitMaps.WSDSupporte)) ? (false) : (true));
+            supportWSD = ((0 == (temp & (UInt16)WFDInfoBitMaps.WSDSupport)) ? (false) : (true));
             supportHDCP = ((0 == (temp & (UInt16)WFDInfoBitMaps.HDCPSupport)) ? (false) : (true));
             supportSync = ((0 == (temp & (UInt16)WFDInfoBitMaps.SyncSupport)) ? (false) : (true));
             preferP2P = ((0 == (temp & (UInt16)WFDInfoBitMaps.PreferConnTDLS)) ? (true) : (false));
@@ -396,8 +396,7 @@ namespace Pritebex.DCWlan
 
         public override byte SubElementId()
         {
-            byte ret = (byte)DCWFDSubElementID.DCWFDDeviceInfo;
-            return ret;
+            return (byte)DCWFDSubElementID.DCWFDDeviceInfo;
         }
 
         public UInt16 GetWFDInformation()
@@ -408,7 +407,7 @@ namespace Pritebex.DCWlan
             if (coupledSinkByWFDSource) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSourceSupport; }
             if (coupledSinkByWFDSink) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSinkSupport; }
             if (sessionAvailable) { retValue |= (UInt16)WFDInfoBitMaps.AvailableForWFDSession; }
-            if (supportWSD) { retValue |= (UInt16)WFDInfoBitMaps.WSDSupporte; }
+            if (supportWSD) { retValue |= (UInt16)WFDInfoBitMaps.WSDSupport; }
             if (preferP2P == false) { retValue |= (UInt16)WFDInfoBitMaps.PreferConnTDLS; }
             if (supportHDCP) { retValue |= (UInt16)WFDInfoBitMaps.HDCPSupport; }
             if (supportSync) { retValue |= (UInt16)WFDInfoBitMaps.SyncSupport; }
@@ -418,9 +417,7 @@ namespace Pritebex.DCWlan
 
         public UInt16 GetDeviceMaxThroughput()
         {
-            UInt16 retValue = 450;
-            retValue = (UInt16)maxAverageThroughput;
-            return retValue;
+            return (UInt16)maxAverageThroughput;
         }
     }
 
@@ -486,8 +483,7 @@ namespace Pritebex.DCWlan
 
         public override byte SubElementId()
         {
-            byte ret = (byte)DCWFDSubElementID.DCWFDAssociatedBSSID;
-            return ret;
+            return (byte)DCWFDSubElementID.DCWFDAssociatedBSSID;
         }
     }
 
@@ -552,8 +548,7 @@ namespace Pritebex.DCWlan
 
         public override byte SubElementId()
         {
-            byte ret = (byte)DCWFDSubElementID.DCWFDCoupledSinkInfo;
-            return ret;
+            return (byte)DCWFDSubElementID.DCWFDCoupledSinkInfo;
         }
     }
 }

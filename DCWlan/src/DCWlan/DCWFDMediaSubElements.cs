@@ -43,7 +43,7 @@ namespace Pritebex.DCWlan
         private enum LevelBitMaps
         {
             Level3_1    = 0x01,
-            level3_2    = 0x02,
+            Level3_2    = 0x02,
             Level4      = 0x04,
             Level4_1    = 0x08,
             Level4_2    = 0x10
@@ -59,7 +59,7 @@ namespace Pritebex.DCWlan
         // Video Frame control bit maps
         private enum VideoFrameControlBitMaps
         {
-            VideoFrameSupporte      = 0x01,
+            VideoFrameSupport      = 0x01,
             AllowedTimeInterval     = 0x0E,
             SupportFrameRateChange  = 0x10
         }
@@ -234,7 +234,7 @@ namespace Pritebex.DCWlan
             this.LevelsH264L3_1 = (temptemp & (byte)(LevelBitMaps.Level3_1)) != 0 ?
                 true : false;
 
-            this.LevelsH264L3_2 = (temptemp & (byte)(LevelBitMaps.level3_2)) != 0 ?
+            this.LevelsH264L3_2 = (temptemp & (byte)(LevelBitMaps.Level3_2)) != 0 ?
                 true : false;
 
             this.LevelsH264L4 = (temptemp & (byte)(LevelBitMaps.Level4)) != 0 ?
@@ -271,7 +271,7 @@ namespace Pritebex.DCWlan
             temptemp = (byte)displayIEs[start++];
 
             this.VideoFrameRateControlSupported = (temptemp &
-                (byte)(VideoFrameControlBitMaps.VideoFrameSupporte)) != 0 ? true : false;
+                (byte)(VideoFrameControlBitMaps.VideoFrameSupport)) != 0 ? true : false;
 
             this.VideoFrameRateControlAllowedTimeInterval = 
                 (temptemp & (byte)(VideoFrameControlBitMaps.AllowedTimeInterval)) >> 1;
@@ -461,7 +461,7 @@ namespace Pritebex.DCWlan
 
             if (this.LevelsH264L3_2)
             {
-                temptemp = (byte)(temptemp | (byte)LevelBitMaps.level3_2);
+                temptemp = (byte)(temptemp | (byte)LevelBitMaps.Level3_2);
             }
 
             if (this.LevelsH264L4)
@@ -504,7 +504,7 @@ namespace Pritebex.DCWlan
 
             if (this.VideoFrameRateControlSupported)
             {
-                temptemp = (byte)(temptemp | (byte)VideoFrameControlBitMaps.VideoFrameSupporte);
+                temptemp = (byte)(temptemp | (byte)VideoFrameControlBitMaps.VideoFrameSupport);
             }
 
             temptemp = (byte)(temptemp | ((byte)(this.VideoFrameRateControlAllowedTimeInterval << 1) &
@@ -517,8 +517,7 @@ namespace Pritebex.DCWlan
 
             dest[start++] = temptemp;
 
-            int cnt = (int)_fieldSize;
-            return cnt;
+            return _fieldSize;
         }
 
         /// <summary>
@@ -528,8 +527,7 @@ namespace Pritebex.DCWlan
         /// <returns></returns>
         public override byte SubElementId()
         {
-            byte id = (byte)(DCWFDInfoElementSubelementIds.D3DVideoCapabilities);
-            return id;
+            return (byte)DCWFDInfoElementSubelementIds.D3DVideoCapabilities;
         }
     }
 
@@ -811,8 +809,7 @@ namespace Pritebex.DCWlan
             // Byte 20 -- AC3 decoder latency
             dest[start++] = (byte)this.AC3DecoderLatency;
 
-            int cnt = (int)_fieldSize;
-            return cnt;
+            return _fieldSize;
         }
 
 
@@ -823,8 +820,7 @@ namespace Pritebex.DCWlan
         /// <returns></returns>
         public override byte SubElementId()
         {
-            byte id = (byte)DCWFDInfoElementSubelementIds.DfdAudioCodecs;
-            return id;
+            return (byte)DCWFDInfoElementSubelementIds.DfdAudioCodecs;
         }
     }
 
@@ -940,8 +936,7 @@ namespace Pritebex.DCWlan
             // Write the state data
             dest[start++] = temptemp;
 
-            int cnt = (int)_fieldSize;
-            return cnt;
+            return _fieldSize;
         }
 
 
@@ -952,8 +947,7 @@ namespace Pritebex.DCWlan
         /// <returns></returns>
         public override byte SubElementId()
         {
-            byte id = (byte)DCWFDInfoElementSubelementIds.Dfdcp;
-            return id;
+            return (byte)DCWFDInfoElementSubelementIds.Dfdcp;
         }
 
 

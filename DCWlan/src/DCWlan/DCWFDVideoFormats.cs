@@ -87,7 +87,7 @@ namespace Pritebex.DCWlan
             Level4_2 = 0x01 << 4,
             Level4_1 = 0x01 << 3,
             Level4 = 0x01 << 2,
-            level3_2 = 0x01 << 1,
+            Level3_2 = 0x01 << 1,
             Level3_1 = 0x01   
         }
         private enum SliceEncodingBitMaps
@@ -99,7 +99,7 @@ namespace Pritebex.DCWlan
         {
             SupportFrameRateChange = 0x01 << 4,
             AllowedTimeInterval = 0x07 << 1,
-            VideoFrameSupporte = 0x01,
+            VideoFrameSupport = 0x01,
         };
 
         // CEA Resolution Variables
@@ -323,7 +323,7 @@ namespace Pritebex.DCWlan
 	
             temp1 = displayIEs[start++];
 	        this.LevelsH264L3_1 = ((temp1 & (byte)LevelBitMaps.Level3_1) != 0) ? true : false;
-	        this.LevelsH264L3_2 = ((temp1 & (byte)LevelBitMaps.level3_2) != 0) ? true : false;
+	        this.LevelsH264L3_2 = ((temp1 & (byte)LevelBitMaps.Level3_2) != 0) ? true : false;
 	        this.LevelsH264L4 = ((temp1 & (byte)LevelBitMaps.Level4) != 0) ? true : false;
 	        this.LevelsH264L4_1 = ((temp1 & (byte)LevelBitMaps.Level4_1) != 0) ? true : false;
 	        this.LevelsH264L4_2 = ((temp1 & (byte)LevelBitMaps.Level4_2) != 0) ? true : false;
@@ -347,7 +347,7 @@ namespace Pritebex.DCWlan
             this.SliceEncodingParRatioOfMaxMinSliceSize = (temp2 & (UInt16)SliceEncodingBitMaps.RatioMaxMin) >> 10;
                         
             temp1 = displayIEs[start++];
-            this.VideoFrameRateControlSupported = ((temp1 & (byte)VideoFrameControlBitMaps.VideoFrameSupporte) != 0) ? true : false;
+            this.VideoFrameRateControlSupported = ((temp1 & (byte)VideoFrameControlBitMaps.VideoFrameSupport) != 0) ? true : false;
             this.VideoFrameRateControlAllowedTimeInterval = (temp1 & (byte)VideoFrameControlBitMaps.AllowedTimeInterval) >> 1;
             this.VideoFrameRateControlChangeSupported = ((temp1 & (byte)VideoFrameControlBitMaps.SupportFrameRateChange) != 0) ? true : false;
 	        
@@ -696,7 +696,7 @@ namespace Pritebex.DCWlan
 	        if (LevelsH264L3_1) 
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level3_1);
 	        if (LevelsH264L3_2) 
-                temp1 = (byte)(temp1 | (byte)LevelBitMaps.level3_2);
+                temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level3_2);
 	        if (LevelsH264L4)
                 temp1 = (byte)(temp1 | (byte)LevelBitMaps.Level4);
 	        if (LevelsH264L4_1)
@@ -722,7 +722,7 @@ namespace Pritebex.DCWlan
             temp1 = 0;
 
 	        if (VideoFrameRateControlSupported)
-                temp1 = (byte)(temp1 | (byte)VideoFrameControlBitMaps.VideoFrameSupporte);
+                temp1 = (byte)(temp1 | (byte)VideoFrameControlBitMaps.VideoFrameSupport);
 
             temp1 = (byte)(temp1 | (byte)((byte)(this.VideoFrameRateControlAllowedTimeInterval << 1) & (byte)VideoFrameControlBitMaps.AllowedTimeInterval));
             if (VideoFrameRateControlChangeSupported)
@@ -730,14 +730,12 @@ namespace Pritebex.DCWlan
 	        
             dest[start++] = temp1;
 
-	        int retValue = _fieldSize;
-            return retValue;
+	        return _fieldSize;
         }
 
         public override byte SubElementId()
         {
-            byte retVal = 3;
-            return retVal;
+            return (byte)DCWFDSubElementID.DCWFDVideoFormats;
         }
     }
 }
