@@ -9,8 +9,8 @@ namespace Pritebex.DCWiFiDisplay
 
         private enum ContentProtectionBitMaps
         {
-            ContentProtectionHDCP20Supported = (byte) 0x01,
-            ContentProtectionHDCP21Supported = (byte) 0x02,
+            ContentProtectionHDCP20Supported = 0x01,
+            ContentProtectionHDCP21Supported = 0x02,
         };
 
         protected override Boolean InitObjectFromByteArray(Byte[] displayIEs, Int32 start, Int32 len)
@@ -22,7 +22,7 @@ namespace Pritebex.DCWiFiDisplay
 
             byte value = 0;
 
-            value =(byte) displayIEs[start++];
+            value = displayIEs[start++];
             if((value & (byte)ContentProtectionBitMaps.ContentProtectionHDCP20Supported) != 0)
             {
                 this.contentProtectionHDCP20Supported = true;

@@ -11,10 +11,10 @@ namespace Pritebex.DCWiFiDisplay
 
         private enum ExtendedCapabilityBitMaps
         {
-            ExtendedCapabilityUIBCSupported = (UInt16)0x0001,
-            ExtendedCapabilityI2CReadWriteSupported = (UInt16)0x0002,
-            ExtendedCapabilityPreferredDisplayModeSupported  = (UInt16) 0x0004,
-            ExtendedCapabilityStandbyResumeControlSupported =(UInt16) 0x0008,
+            ExtendedCapabilityUIBCSupported = 0x0001,
+            ExtendedCapabilityI2CReadWriteSupported = 0x0002,
+            ExtendedCapabilityPreferredDisplayModeSupported  = 0x0004,
+            ExtendedCapabilityStandbyResumeControlSupported = 0x0008,
         };
 
         protected override Boolean InitObjectFromByteArray(Byte[] displayIEs, Int32 start, Int32 len)

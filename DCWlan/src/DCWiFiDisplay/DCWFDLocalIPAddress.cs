@@ -13,16 +13,13 @@ namespace Pritebex.DCWiFiDisplay
         protected override Boolean InitObjectFromByteArray(Byte[] displayIEs, Int32 start, Int32 len)
         {
             Byte[] v4local = null;
-            Exception er = null;
-            String Tmp = null;
 
             if (!CheckBufferSize(displayIEs, start, len))
             {
                 return false;
             }
 
-            UInt32 value = 0;
-            this.Version = (int) displayIEs[start++];
+            this.Version = displayIEs[start++];
 
             v4local = new byte[4];
             v4local[0] = displayIEs[start++];
@@ -33,12 +30,10 @@ namespace Pritebex.DCWiFiDisplay
             try
             {
                 this.ipAddress = new IPAddress(v4local);
-                Tmp = ipAddress.ToString();
             }
             catch (Exception e)
             {
-                er = e;
-                Debug.WriteLine("Error when parsing LocalIPAddress:" + er.Message);
+                Debug.WriteLine("Error when parsing LocalIPAddress:" + e.Message);
             }
             return true;
         }
@@ -77,10 +72,10 @@ namespace Pritebex.DCWiFiDisplay
             }
             else
             {
-                dest[start++] = (byte) 0x00;
-                dest[start++] = (byte) 0x00;
-                dest[start++] = (byte) 0x00;
-                dest[start++] = (byte) 0x00;
+                dest[start++] = 0x00;
+                dest[start++] = 0x00;
+                dest[start++] = 0x00;
+                dest[start++] = 0x00;
             }
   
             return this._fieldSize;

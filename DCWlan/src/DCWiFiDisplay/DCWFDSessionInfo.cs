@@ -74,8 +74,7 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
     
     public override int CopyToByteArray(byte[] dest, int start, int maxLen) //copy the fields to a byte array.
     {
-        byte[] bytes, bytes2 = null;
-        bytes2 = bytes = null;
+        byte[] bytes = null;
         if ((deviceAddress != null) && (deviceAddress.GetAddressBytes().Length == 6)) {
             bytes = this.deviceAddress.GetAddressBytes();
             dest[start] = bytes[0];
@@ -106,18 +105,18 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
             start = start + 1;
         }
         if ((associatedBSSID != null) && (associatedBSSID.GetAddressBytes().Length == 6)) {
-            bytes2 = this.associatedBSSID.GetAddressBytes();
-            dest[start] = bytes2[0];
+            bytes = this.associatedBSSID.GetAddressBytes();
+            dest[start] = bytes[0];
             start = start + 1;
-            dest[start] = bytes2[1];
+            dest[start] = bytes[1];
             start = start + 1;
-            dest[start] = bytes2[2];
+            dest[start] = bytes[2];
             start = start + 1;
-            dest[start] = bytes2[3];
+            dest[start] = bytes[3];
             start = start + 1;
-            dest[start] = bytes2[4];
+            dest[start] = bytes[4];
             start = start + 1;
-            dest[start] = bytes2[5];
+            dest[start] = bytes[5];
             start = start + 1;
         }
         else {
@@ -207,7 +206,7 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
 
     protected override bool InitObjectFromByteArray(byte[] displayIEs, int start, int len)
     {
-        int num;
+        int descriptorLength;
         if (!this.CheckBufferSize(displayIEs, start, len))
             return false;
         int end = start + len;
@@ -217,15 +216,13 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
         this.descriptorSet.Clear();
         if (((displayIEs == null) || (end < (start + 1)))) //Get length of Descriptor
             return false;
-        num = displayIEs[start];
+        descriptorLength = displayIEs[start];
         start = start + 1;
-        DCWFDDeviceInfoDescriptor dcdesc = null;
-        while (((start + num) <= end)) {
-            dcdesc = new DCWFDDeviceInfoDescriptor(displayIEs, start, num);
-            this.descriptorSet.Add(dcdesc); //accumulate descriptor to SessionInfo
-            if ((((start + num) + 1) <= end)) {
-                start = start + num;
-                num = displayIEs[start];
+        while (((start + descriptorLength) <= end)) {
+            this.descriptorSet.Add(new DCWFDDeviceInfoDescriptor(displayIEs, start, descriptorLength)); //accumulate descriptor to SessionInfo
+            if ((((start + descriptorLength) + 1) <= end)) {
+                start = start + descriptorLength;
+                descriptorLength = displayIEs[start];
                 start = start + 1;
                 continue;
             }
@@ -251,17 +248,14 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
     public override int CopyToByteArray(byte[] dest, int start, int maxLen) //copy the descriptors to a byte array, each after its length.
     {
         int total, val_size;
-        DCWFDDeviceInfoDescriptor dcdesc = null;
         if ((this.descriptorSet == null))
             return 0;
         total = 0;
-        System.Collections.Generic.List<DCWFDDeviceInfoDescriptor>.Enumerator enumator0 = this.descriptorSet.GetEnumerator();
-        while (enumator0.MoveNext()) {
-            dcdesc = enumator0.Current;
-            dest[start] = dcdesc.FieldSize();
+        foreach (DCWFDDeviceInfoDescriptor descriptor in this.descriptorSet) {
+            dest[start] = descriptor.FieldSize();
             start = start + 1;
             total = total + 1;
-            val_size = dcdesc.CopyToByteArray(dest, start, maxLen);
+            val_size = descriptor.CopyToByteArray(dest, start, maxLen);
             start = start + val_size;
             total = total + val_size;
         }
@@ -269,15 +263,11 @@ public class DCWFDSessionInfo : DCWFDInfoSubElement {
     }
     public override byte FieldSize()
     {
-        byte datasize;
-        DCWFDDeviceInfoDescriptor dcdesc = null;
-        datasize = 0;
+        byte datasize = 0;
         if ((this.descriptorSet == null))
             return 0;
-        System.Collections.Generic.List<DCWFDDeviceInfoDescriptor>.Enumerator enumator0 = this.descriptorSet.GetEnumerator();
-        while (enumator0.MoveNext()) {
-            dcdesc = enumator0.Current;
-            datasize = (byte)((int)datasize + (int)(dcdesc.FieldSize() + 1));
+        foreach (DCWFDDeviceInfoDescriptor descriptor in this.descriptorSet) {
+            datasize = (byte)(datasize + descriptor.FieldSize() + 1);
         }
         return datasize;
     }
@@ -302,7 +292,7 @@ public class DCWFDInfoElement {
         int startOffset, fsize;
         DCWFDSubElementID type;
         this._set = new DCWFDInfoSubElement[(int)DCWFDSubElementID.DCWFDMaxSize];
-        if (((displayIEs == null) || (displayIEs.Length < 2)) || ((displayIEs == null) || (displayIEs.Length < 3))) //Validate data size
+        if ((displayIEs == null) || (displayIEs.Length < 3)) //Validate data size
             return;
         startOffset = 0;
         type = (DCWFDSubElementID)displayIEs[startOffset];

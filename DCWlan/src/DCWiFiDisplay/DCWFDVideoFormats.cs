@@ -194,7 +194,6 @@ namespace Pritebex.DCWiFiDisplay
             {
                 return false;
             }
-            tmp32 = 0;
             tmp32 = (uint)displayIEs[start];
             start++;
             tmp32 <<= 8;
@@ -224,7 +223,6 @@ namespace Pritebex.DCWiFiDisplay
             CEAResolutionRefreshRate1280x720P24 = ((tmp32 & (uint)CEABitMaps.CEAResolutionRefreshRate1280x720P24) != 0 ? true : false);
             CEAResolutionRefreshRate1920x1080P24 = ((tmp32 & (uint)CEABitMaps.CEAResolutionRefreshRate1920x1080P24) != 0 ? true : false);
 
-            tmp32 = 0;
             tmp32 = (uint)displayIEs[start];
             start++;
             tmp32 <<= 8;
@@ -267,7 +265,6 @@ namespace Pritebex.DCWiFiDisplay
             VESAResolutionRefreshRate1920x1200P30 = ((tmp32 & (uint)VESABitMaps.VESAResolutionRefreshRate1920x1200P30) != 0 ? true : false);
             VESAResolutionRefreshRate1920x1200P60 = ((tmp32 & (uint)VESABitMaps.VESAResolutionRefreshRate1920x1200P60) != 0 ? true : false);
 
-            tmp32 = 0;
             tmp32 = (uint)displayIEs[start];
             start++;
             tmp32 <<= 8;
@@ -322,14 +319,12 @@ namespace Pritebex.DCWiFiDisplay
             latencyField = Tmp8;
 
             UInt16 Tmp16;
-            Tmp16 = 0;
             Tmp16 = (UInt16)displayIEs[start];
             start++;
             Tmp16 <<= 8;
             Tmp16 |= displayIEs[start];
             start++;
             minSliceSizeField = Tmp16;
-            Tmp16 = 0;
             Tmp16 = (UInt16)displayIEs[start];
             start++;
             Tmp16 <<= 8;

@@ -37,7 +37,6 @@ public class DDSourceVInterface : IDisposable
 	public DDStatus StartSession(DCDisplayConfig config, DDEventHandler hdl, DCDisplayDevice dev)
 	{
 		DDStatus status;
-		System.Exception ex = null;
 		status = DDStatus.DD_Success;
 
 		if (_serverState != DDServerState.DD_ServerState_ServerInited || _displayServer == null)
@@ -72,22 +71,22 @@ public class DDSourceVInterface : IDisposable
 			_displayServer.RtspPort = config.Port;
 			if (config.SessionMgmtType >= 0 && (int) config.SessionMgmtType < 2)
 			{
-				_displayServer.SessionManagementType = (DDSessionMgmtType) config.SessionMgmtType;
+				_displayServer.SessionManagementType = config.SessionMgmtType;
 			}
 
 			if (config.VideoEncoderType >= 0 && (int) config.VideoEncoderType < 3)
 			{
-				_displayServer.VideoEncoderType = (DDVideoEncoderType) config.VideoEncoderType;
+				_displayServer.VideoEncoderType = config.VideoEncoderType;
 			}
 
 			if (config.AudioEncoderType >= 0 && (int) config.AudioEncoderType < 4)
 			{
-				_displayServer.AudioEncoderType = (DDAudioEncoderType) config.AudioEncoderType;
+				_displayServer.AudioEncoderType = config.AudioEncoderType;
 			}
 
 			if (config.TransportType >= 0 && (int) config.TransportType < 2)
 			{
-				_displayServer.TransportType = (DDTransportType) config.TransportType;
+				_displayServer.TransportType = config.TransportType;
 			}
 
 			tag_dds_rect captureRect = _displayServer.CaptureRect;
@@ -106,9 +105,8 @@ public class DDSourceVInterface : IDisposable
 				_state = DDState.CommandPending;
 				_displayServer.StartSession();
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-				ex = ex1;
 				_serverState = DDServerState.DD_ServerState_ServerNotInited;
 				status = DDStatus.DD_Error;
 				_state = oldState;
@@ -124,7 +122,6 @@ public class DDSourceVInterface : IDisposable
 	public DDStatus StopSession(DCDisplayDevice dev)
 	{
 		DDStatus status;
-		System.Exception ex = null;
 		status = DDStatus.DD_Success;
 		DDState oldState = _state;
 		if (_serverState != DDServerState.DD_ServerState_ServerInited || _displayServer == null)
@@ -143,9 +140,8 @@ public class DDSourceVInterface : IDisposable
 				_state = DDState.CommandPending;
 				_displayServer.StopSession();
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-				ex = ex1;
 				_state = oldState;
 				status = DDStatus.DD_Error;
 				NativeWifi.traceSrc.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, ex.Message);
@@ -157,7 +153,6 @@ public class DDSourceVInterface : IDisposable
 	public DDStatus StartStream(DCDisplayDevice dev)
 	{
 		DDStatus status;
-		System.Exception ex = null;
 		status = DDStatus.DD_Success;
 		DDState oldState = _state;
 		if (_serverState != DDServerState.DD_ServerState_ServerInited || _displayServer == null)
@@ -175,9 +170,8 @@ public class DDSourceVInterface : IDisposable
 				_state = DDState.CommandPending;
 				_displayServer.Play();
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-				ex = ex1;
 				status = DDStatus.DD_Error;
 				_state = oldState;
 				NativeWifi.traceSrc.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, ex.Message);
@@ -189,7 +183,6 @@ public class DDSourceVInterface : IDisposable
 	public DDStatus StopStream(DCDisplayDevice dev)
 	{
 		DDStatus status;
-		System.Exception ex = null;
 		status = DDStatus.DD_Success;
 		DDState oldState = _state;
 		if (_serverState != DDServerState.DD_ServerState_ServerInited || _displayServer == null)
@@ -207,9 +200,8 @@ public class DDSourceVInterface : IDisposable
 				_state = DDState.CommandPending;
 				_displayServer.Stop();
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-				ex = ex1;
 				status = DDStatus.DD_Error;
 				_state = oldState;
 				NativeWifi.traceSrc.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, ex.Message);
@@ -221,7 +213,6 @@ public class DDSourceVInterface : IDisposable
 	public DDStatus SetCapRect(DCDisplayCapRect rect, DCDisplayDevice dev)
 	{
 		DDStatus status;
-		System.Exception ex = null;
 		status = DDStatus.DD_Success;
 		if (_serverState != DDServerState.DD_ServerState_ServerInited || _displayServer == null)
 		{
@@ -242,9 +233,8 @@ public class DDSourceVInterface : IDisposable
 				dds_rect.bottom = rect.Bottom;
 				_displayServer.CaptureRect = dds_rect;
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-				ex = ex1;
 				status = DDStatus.DD_Error;
 				NativeWifi.traceSrc.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, ex.Message);
 			}
@@ -254,7 +244,6 @@ public class DDSourceVInterface : IDisposable
 
 	public DDStatus OpenFilterGraphView()
 	{
-		System.Exception ex = null;
 
 		try
 		{
@@ -275,9 +264,8 @@ public class DDSourceVInterface : IDisposable
 		{
 			_displayServer.CreateFilterGraphView();
 		}
-		catch (System.Exception ex1)
+		catch (System.Exception ex)
 		{
-			ex = ex1;
 			NativeWifi.traceSrc.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, ex.Message);
 		}
 		return DDStatus.DD_Success;
@@ -367,13 +355,12 @@ public class DDSourceVInterface : IDisposable
 		}
 	}
 	[System.Runtime.CompilerServices.SpecialName]
-	protected void raise_ProcessDDEvent(DDEventArgs value0)
+	protected void raise_ProcessDDEvent(DDEventArgs e)
 	{
-		DDEventHandler _chkevent = null;
-		_chkevent = this._processDDEvent;
-		if (_chkevent != null)
+		DDEventHandler handler = this._processDDEvent;
+		if (handler != null)
 		{
-			_chkevent(value0);
+			handler(e);
 		}
 	}
 	protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
