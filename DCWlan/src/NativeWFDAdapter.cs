@@ -82,11 +82,9 @@ class NativeWFDAdapter : Pritebex.DCWiFiDisplay.DCWFDInterface {
         }
     }
     public System.Collections.Generic.List< Pritebex.DCWlan.DCRawDevice > GetPairedDisplays() {
-        System.Collections.Generic.List< Pritebex.DCWlan.DCRawDevice > t = null ;
-        return t;
+        return null;
     }
     public bool ConnectDisplay(Pritebex.DCWlan.DCRawDevice a) {
-        bool t = false ;
-        return t;
+        return false;
     }
 }

@@ -17,31 +17,27 @@ namespace Pritebex.DCWlan
 		}
 		public virtual bool IsAdapterSupported()
 		{
-			bool flag = this.IsAdapterSupported(name, (ValueType)this.guid);
-			return flag;
+			return this.IsAdapterSupported(name, this.guid);
 		}
 		public virtual string name
 		{
 			get
 			{
-				string name = _name;
-				return name;
+				return _name;
 			}
 		}
 		public virtual Guid guid
 		{
 			get
 			{
-				Guid guid = _guid;
-				return guid;
+				return _guid;
 			}
 		}
 		public virtual bool vInterface
 		{
 			get
 			{
-				bool vInterface = _vInterface;
-				return vInterface;
+				return _vInterface;
 			}
 			set
 			{
@@ -52,8 +48,7 @@ namespace Pritebex.DCWlan
 		{
 			get
 			{
-				bool supportDC = _supportDC;
-				return supportDC;
+				return _supportDC;
 			}
 			set
 			{
@@ -64,8 +59,7 @@ namespace Pritebex.DCWlan
 		{
 			get
 			{
-				DCMode type = _type;
-				return type;
+				return _type;
 			}
 			set
 			{
@@ -76,16 +70,14 @@ namespace Pritebex.DCWlan
 		{
 			get
 			{
-				string name = _name;
-				return name;
+				return _name;
 			}
 		}
 		public virtual DCWlanVInterface wlanInterface
 		{
 			get
 			{
-				DCWlanVInterface wlanInterface = _wlanInterface;
-				return wlanInterface;
+				return _wlanInterface;
 			}
 		}
 	}

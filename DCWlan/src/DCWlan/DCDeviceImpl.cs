@@ -28,8 +28,6 @@ namespace Pritebex.DCWlan
 
         public DCDeviceImpl(WlanSta s)
         {
-            Exception except = null;
-            
             mac = s;
             _name = s._name;                // name included in beacons or assoc.req.
             try
@@ -38,8 +36,7 @@ namespace Pritebex.DCWlan
             }
             catch(Exception e)
             {
-                except = e;
-                System.Diagnostics.Debug.WriteLine(except.Message);
+                System.Diagnostics.Debug.WriteLine(e.Message);
                 _type = DCDeviceType.DC_DeviceUnknown;
             }
             _ipAddress = new IPAddress(0);
@@ -96,7 +93,7 @@ namespace Pritebex.DCWlan
                         break;
                     }
                 }
-                else if ((p.name == fdDevice.name) && (p.category == fdDevice.catergory))
+                else if ((p.name == fdDevice.name) && (p.category == fdDevice.category))
                 {
                     bExisted = true;
                     break;
@@ -109,20 +106,18 @@ namespace Pritebex.DCWlan
                 if (_props.Count == 1) { // First UPNP item? Use it to deduct type and friendlyName.
                     if (this.type == DCDeviceType.DC_DeviceUnknown)
                     {
-                        Exception exception = null;
                         try
                         {
                             this.type = DCHostVInterfaceImpl.deviceTypeCategory[_props[0].category];
                         }
                         catch (Exception e)
                         {
-                            exception = e;
-                            System.Diagnostics.Debug.WriteLine("Unknown device type string:" + exception.Message + " + " +_props[0].category);
+                            System.Diagnostics.Debug.WriteLine("Unknown device type string:" + e.Message + " + " +_props[0].category);
                         }
                     }
                     this.friendlyName = _props[0].friendlyName;
                 } 
-                else if (fdDevice.catergory == "Computers")
+                else if (fdDevice.category == "Computers")
                 {
                     // Enhance PC detection with UPNP's info.
                     String uri = fdDevice.deviceUri.TrimStart(new char[] {'\\'});
@@ -267,7 +262,7 @@ namespace Pritebex.DCWlan
         #endregion
 
         #region PropertyChanged Event
-        event PropertyChangedEventHandler ahc;
+        event PropertyChangedEventHandler propertyChanged;
         /// <summary>
         /// raise this event when property be changed.
         /// </summary>
@@ -276,19 +271,19 @@ namespace Pritebex.DCWlan
             
             add {
                 lock (this)
-                    ahc += value;
+                    propertyChanged += value;
             }
             remove {
                 lock (this)
-                    ahc -= value;
+                    propertyChanged -= value;
             }
         }
 
         protected virtual void raise_PropertyChanged(object o, PropertyChangedEventArgs e)
         {
-            PropertyChangedEventHandler _ahc = ahc;
-            if (_ahc != null)
-                _ahc(o, e);
+            PropertyChangedEventHandler handler = propertyChanged;
+            if (handler != null)
+                handler(o, e);
         }
         #endregion
     } // class DCDeviceImpl

@@ -19,12 +19,11 @@ namespace Pritebex.DCWlan
 
         internal DCDeviceProperties(DCFDHelper.DCFDDevice fdDevice)
 		{
-			Exception ex = null;
 			name = fdDevice.name;
 			friendlyName = fdDevice.friendlyName;
 			manufacturer = fdDevice.manufacturer;
 			deviceModel = fdDevice.deviceModel;
-			category = fdDevice.catergory;
+			category = fdDevice.category;
 			uuid = fdDevice.uuid;
 			try
 			{
@@ -33,8 +32,7 @@ namespace Pritebex.DCWlan
 			}
 			catch(Exception e)
 			{
-				ex = e;
-				Debug.WriteLine(ex.Message);
+				Debug.WriteLine(e.Message);
 			}
 		}
 
@@ -63,13 +61,12 @@ namespace Pritebex.DCWlan
 			this.raise_PropertyChanged(this, new PropertyChangedEventArgs(name));
 		}
         [System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1) 
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e) 
         {
-           PropertyChangedEventHandler eh = null;
-           eh = this.propertyChanged;
-           if (eh != null) 
+           PropertyChangedEventHandler handler = this.propertyChanged;
+           if (handler != null) 
             {
-                eh(value0, value1);
+                handler(sender, e);
             }
         }
 

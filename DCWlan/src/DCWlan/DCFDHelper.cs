@@ -9,7 +9,7 @@ namespace Pritebex.DCWlan
 			public string friendlyName;
 			public string manufacturer;
 			public string deviceModel;
-			public string catergory;
+			public string category;
 			public string uuid;
 			public string deviceUri;
 		}

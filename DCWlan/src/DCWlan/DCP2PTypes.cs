@@ -16,14 +16,13 @@ namespace Pritebex.DCWlan
          internal P2PProfile(String description)
          {
             String psk;
-            String txtAddr = null;
+            String value = null;
             PhysicalAddress addr;
-            Exception except = null;
             this = new P2PProfile();
              try
              {
-                 txtAddr = Utils.SubStringNameValuePair(description, "ssid", '=');
-                 ssid = txtAddr.TrimStart(new char[] { '\"' }).TrimEnd(new char[] { '\"' });
+                 value = Utils.SubStringNameValuePair(description, "ssid", '=');
+                 ssid = value.TrimStart(new char[] { '\"' }).TrimEnd(new char[] { '\"' });
                  psk = Utils.SubStringNameValuePair(description, "passphrase", '=');
                  if ((psk != null) && (psk.Length >= 8))
                  {
@@ -31,12 +30,12 @@ namespace Pritebex.DCWlan
                  }
                  else
                  {
-                     txtAddr = Utils.SubStringNameValuePair(description, "psk", '=');
-                    this.psk = txtAddr;
+                     value = Utils.SubStringNameValuePair(description, "psk", '=');
+                    this.psk = value;
                  }
                  goMode = (description.Contains(" GO ssid") ? true : false);
-                 txtAddr = Utils.SubStringNameValuePair(description, "go_dev_addr", '=');
-                 addr = PhysicalAddress.Parse(txtAddr.ToUpper().Replace(':', '-'));
+                 value = Utils.SubStringNameValuePair(description, "go_dev_addr", '=');
+                 addr = PhysicalAddress.Parse(value.ToUpper().Replace(':', '-'));
                  if (addr != null)
                  {
                      bssidStr = addr.ToString();
@@ -44,11 +43,10 @@ namespace Pritebex.DCWlan
              }
              catch (Exception e)
              {
-                 except = e;
                  ssid = null;
                  this.psk = "";
                  goMode = false;
-                 bssidStr = except.Message;
+                 bssidStr = e.Message;
              }
          } // P2PProfile
          internal P2PProfile(DCHostProfile p)
@@ -70,24 +68,18 @@ namespace Pritebex.DCWlan
 
         internal DCP2PConnectionRequest(String desc)
         {
-            String[] parsed = null;
-            String mac = null;
-            parsed = null;
-            mac = "";
-            parsed = desc.Split(new char[] { ' ' });
+            String[] parsed = desc.Split(new char[] { ' ' });
+            String mac = "";
             if (parsed.Length > 0)
             {
-                mac = parsed[0].Replace(':', '-').ToUpper(); ;
+                mac = parsed[0].Replace(':', '-').ToUpper();
             }
-            Exception except = null;
             try
             {
                 _mac = PhysicalAddress.Parse(mac);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                except = e;
-                String message = except.Message;
                 _mac = PhysicalAddress.None;
             }
 
@@ -101,10 +93,8 @@ namespace Pritebex.DCWlan
                     {
                         _method = (DCP2PDevicePasswordType)DCP2PDevicePasswordType.Parse(typeof(DCP2PDevicePasswordType), subParsed[1]);
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        except = e;
-                        String message = except.Message;
                         _method = DCP2PDevicePasswordType.Unknown;
                     }
                 }
@@ -172,11 +162,9 @@ namespace Pritebex.DCWlan
         public short updated;
         internal DCP2PServiceDiscResp(String desc)
         {
-            String[] parsed = null;
             peerAddr = PhysicalAddress.None;
             serviceDesc = "";
-            parsed = null;
-            parsed = desc.Split(new char[] { ' ' });
+            String[] parsed = desc.Split(new char[] { ' ' });
             NativeWifi.traceSrc.TraceInformation("DCP2PServiceDiscResp::DCP2PServiceDiscResp:  {0} ", new object[] { desc });
             if ((parsed != null) && (parsed.Length == 3))
             {

@@ -100,7 +100,7 @@ namespace Pritebex.DCWlan
         public int signalDB;
         public DCSignal(uint s)
         {
-            this.strength = (DCSignalStrength)((int)(s / 20));
+            this.strength = (DCSignalStrength)(s / 20);
             if (this.strength > DCSignalStrength.DC_Signal_Excellant) {
                 this.strength = DCSignalStrength.DC_Signal_Excellant;
             }
@@ -597,14 +597,8 @@ namespace Pritebex.DCWlan
     {
         public DCDhcpConfig()
         {
-            byte[] address = null;
-            byte[] buffer2 = null;
-            
-            address = new byte[] { 0xc0, 0xa8, 13, 1 };
-            buffer2 = new byte[] { 0xff, 0xff, 0xff, 0 };
-
-            this.subnet = new System.Net.IPAddress(address);
-            this.mask = new System.Net.IPAddress(buffer2);
+            this.subnet = new System.Net.IPAddress(new byte[] { 0xc0, 0xa8, 13, 1 });
+            this.mask = new System.Net.IPAddress(new byte[] { 0xff, 0xff, 0xff, 0 });
             this.gateway = new System.Net.IPAddress(0L);
             this.range.from = 2;
             this.range.to = 0x65;
@@ -662,8 +656,7 @@ namespace Pritebex.DCWlan
     {
         public DCP2PConfig()
         {
-            ManagementObject obj2 = null;
-            string path = null;
+            ManagementObject computerSystem = null;
 
             this.enabled = true;
             this.devName = Environment.MachineName;
@@ -675,21 +668,21 @@ namespace Pritebex.DCWlan
             this.op_class = 0x51;
             this.ssidPostfix = "-DC3x";
             this.block_multi_conn_req = false;
-            path = "Win32_ComputerSystem.Name=\"" + this.devName + "\"";
+            string path = "Win32_ComputerSystem.Name=\"" + this.devName + "\"";
             try
             {
-                obj2 = new ManagementObject(path);
-                this.model = obj2.Properties["Model"].Value.ToString();
-                this.manufacturer = obj2.Properties["Manufacturer"].Value.ToString();
+                computerSystem = new ManagementObject(path);
+                this.model = computerSystem.Properties["Model"].Value.ToString();
+                this.manufacturer = computerSystem.Properties["Manufacturer"].Value.ToString();
             }
             catch (Exception)
             {
             }
             finally
             {
-                if (obj2 != null)
+                if (computerSystem != null)
                 {
-                    obj2.Dispose();
+                    computerSystem.Dispose();
                 }
             }
         }
@@ -716,13 +709,12 @@ namespace Pritebex.DCWlan
     {
         public DCHostProfile(DCProfile p)
         {
-            DCHostProfile p2 = null;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 if (p == null)
                 {
-                    flag = true;
+                    constructed = true;
                     return;
                 }
                 this.profileName = p.profileName;
@@ -739,12 +731,11 @@ namespace Pritebex.DCWlan
                 this.fileSharing = new DCFileSharingConfig();
                 this.ics = new DCICSConfig();
                 this.p2p = new DCP2PConfig();
-                p2 = p as DCHostProfile;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -753,7 +744,7 @@ namespace Pritebex.DCWlan
        
         public DCHostProfile()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.BeaconInterval = 100;
@@ -765,11 +756,11 @@ namespace Pritebex.DCWlan
                 this.fileSharing = new DCFileSharingConfig();
                 this.ics = new DCICSConfig();
                 this.p2p = new DCP2PConfig();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -979,7 +970,7 @@ namespace Pritebex.DCWlan
         {
             get
             {
-                string str = string.Format("<?xml version=\"1.0\"?>\t\t\t\t\t\t\t  " +
+                return string.Format("<?xml version=\"1.0\"?>\t\t\t\t\t\t\t  " +
                                   "<WLANProfile xmlns=\"http://www.microsoft.com/networking/WLAN/profile/v1\">\t\t\t\t\t\t\t        " +
                                         "<name>{0}</name>\t\t\t\t\t\t\t\t\t" +
                                         "<SSIDConfig>\t\t\t\t\t\t\t\t\t\t" +
@@ -1007,7 +998,6 @@ namespace Pritebex.DCWlan
                                      SecurityElement.Escape(this.profileName),
                                      SecurityElement.Escape(this.ssid),
                                      SecurityElement.Escape(this.wpapsk));
-                return str;
             }
         }
 

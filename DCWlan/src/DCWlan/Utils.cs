@@ -10,8 +10,7 @@ namespace Pritebex.DCWlan
         {
             // All space characters as part of the return string removed.
             int i;
-            String retStr = null;
-            retStr = "";
+            String retStr = "";
             i = src.IndexOf(name);
             if (i >= 0)
             {

@@ -383,7 +383,6 @@ namespace DCWlanProfile {
     {
         string key = null;
 
-        key = null;
         if ((MSM.security.sharedKey.keyType ==
         WLANProfileMSMSecuritySharedKeyKeyType.passPhrase) &&
         !MSM.security.sharedKey.ProtectedField)
