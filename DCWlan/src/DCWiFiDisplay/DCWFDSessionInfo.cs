@@ -307,70 +307,70 @@ public class DCWFDInfoElement {
                 case DCWFDSubElementID.DCWFDDeviceInfo:
                     try
                     {
-                        this._set[0] = new DCWFDDeviceInfo(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDDeviceInfo] = new DCWFDDeviceInfo(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDAssociatedBSSID:
                     try
                     {
-                        this._set[1] = new DCWFDAssociatedBSSID(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDAssociatedBSSID] = new DCWFDAssociatedBSSID(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDAudioFormats:
                     try
                     {
-                        this._set[2] = new DCWFDAudioFormats(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDAudioFormats] = new DCWFDAudioFormats(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDVideoFormats:
                     try
                     {
-                        this._set[3] = new DCWFDVideoFormats(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDVideoFormats] = new DCWFDVideoFormats(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFD3DVideoFormats:
                     try
                     {
-                        this._set[4] = new DCWFD3DVideoFormats(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFD3DVideoFormats] = new DCWFD3DVideoFormats(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDContentProtection:
                     try
                     {
-                        this._set[5] = new DCWFDContentProtection(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDContentProtection] = new DCWFDContentProtection(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDCoupledSinkInfo:
                     try
                     {
-                        this._set[6] = new DCWFDCoupledSinkInfo(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDCoupledSinkInfo] = new DCWFDCoupledSinkInfo(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDExtendedCapability:
                     try
                     {
-                        this._set[7] = new DCWFDExtendedCapability(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDExtendedCapability] = new DCWFDExtendedCapability(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDLocalIPAddress:
                     try
                     {
-                        this._set[8] = new DCWFDLocalIPAddress(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDLocalIPAddress] = new DCWFDLocalIPAddress(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
                 case DCWFDSubElementID.DCWFDSessionInfo:
                     try
                     {
-                        this._set[9] = new DCWFDSessionInfo(displayIEs, startOffset, fsize);
+                        this._set[(int)DCWFDSubElementID.DCWFDSessionInfo] = new DCWFDSessionInfo(displayIEs, startOffset, fsize);
                     }
                     catch(System.Exception) { }
                     break;
@@ -393,43 +393,43 @@ public class DCWFDInfoElement {
     
     public DCWiFiDisplay.DCWFDDeviceInfo DCWFDDeviceInfoSub { get
     {
-        return (DCWFDDeviceInfo)this._set[0];
+        return (DCWFDDeviceInfo)this._set[(int)DCWFDSubElementID.DCWFDDeviceInfo];
     }}
     public DCWiFiDisplay.DCWFDAssociatedBSSID DCWFDAssociatedBSSIDSub { get
     {
-        return (DCWFDAssociatedBSSID)this._set[1];
+        return (DCWFDAssociatedBSSID)this._set[(int)DCWFDSubElementID.DCWFDAssociatedBSSID];
     }}
     public DCWiFiDisplay.DCWFDAudioFormats DCWFDAudioFormatsSub { get
     {
-        return (DCWFDAudioFormats)this._set[2];
+        return (DCWFDAudioFormats)this._set[(int)DCWFDSubElementID.DCWFDAudioFormats];
     }}
     public DCWiFiDisplay.DCWFDVideoFormats DCWFDVideoFormatsSub { get
     {
-        return (DCWFDVideoFormats)this._set[3];
+        return (DCWFDVideoFormats)this._set[(int)DCWFDSubElementID.DCWFDVideoFormats];
     }}
     public DCWiFiDisplay.DCWFD3DVideoFormats DCWFD3DVideoFormatsSub { get
     {
-        return (DCWFD3DVideoFormats)this._set[4];
+        return (DCWFD3DVideoFormats)this._set[(int)DCWFDSubElementID.DCWFD3DVideoFormats];
     }}
     public DCWiFiDisplay.DCWFDContentProtection DCWFDContentProtectionSub { get
     {
-        return (DCWFDContentProtection)this._set[5];
+        return (DCWFDContentProtection)this._set[(int)DCWFDSubElementID.DCWFDContentProtection];
     }}
     public DCWiFiDisplay.DCWFDCoupledSinkInfo DCWFDCoupledSinkInfoSub { get
     {
-        return (DCWFDCoupledSinkInfo)this._set[6];
+        return (DCWFDCoupledSinkInfo)this._set[(int)DCWFDSubElementID.DCWFDCoupledSinkInfo];
     }}
     public DCWiFiDisplay.DCWFDExtendedCapability DCWFDExtendedCapabilitySub { get
     {
-        return (DCWFDExtendedCapability)this._set[7];
+        return (DCWFDExtendedCapability)this._set[(int)DCWFDSubElementID.DCWFDExtendedCapability];
     }}
     public DCWiFiDisplay.DCWFDLocalIPAddress DCWFDLocalIPAddressSub { get
     {
-        return (DCWFDLocalIPAddress)this._set[8];
+        return (DCWFDLocalIPAddress)this._set[(int)DCWFDSubElementID.DCWFDLocalIPAddress];
     }}
     public DCWiFiDisplay.DCWFDSessionInfo DCWFDSessionInfoSub { get
     {
-        return (DCWFDSessionInfo)this._set[9];
+        return (DCWFDSessionInfo)this._set[(int)DCWFDSubElementID.DCWFDSessionInfo];
     }}
 
 }

@@ -723,7 +723,7 @@ namespace Pritebex.DCWiFiDisplay
             }
             dest[start] = (Byte)(Tmp8 | (nativeResolutionModeIndex << 3));
             start++;
-            Tmp8 = (Byte)0;
+            Tmp8 = 0;
             if (profileCBP)
             {
                 Tmp8 |= (Byte)(ProfileBitMaps.ProfileCBP);
@@ -734,7 +734,7 @@ namespace Pritebex.DCWiFiDisplay
             }
             dest[start] = Tmp8;
             start++;
-            Tmp8 = (Byte)0;
+            Tmp8 = 0;
             if (LevelsH264L3_1)
             {
                 Tmp8 |= (Byte)(LevelBitMaps.Level3_1);
@@ -759,9 +759,9 @@ namespace Pritebex.DCWiFiDisplay
             start++;
             dest[start] = (Byte)latencyField;
             start++;
-            dest[start] = (Byte)GetByte((UInt16)minSliceSizeField, 0);
+            dest[start] = GetByte((UInt16)minSliceSizeField, 0);
             start++;
-            dest[start] = (Byte)GetByte((UInt16)minSliceSizeField, 1);
+            dest[start] = GetByte((UInt16)minSliceSizeField, 1);
             start++;
 
 

@@ -154,43 +154,43 @@ namespace Pritebex.DCWlan
                 switch (subid)
                 {
                     case DCWFDSubElementID.DCWFDDeviceInfo:
-                        try { _set[0] = new DCWFDDeviceInfo(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDDeviceInfo] = new DCWFDDeviceInfo(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDAssociatedBSSID:
-                        try { _set[1] = new DCWFDAssociatedBSSID(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDAssociatedBSSID] = new DCWFDAssociatedBSSID(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDAudioFormats:
-                        try { _set[2] = new DCWFDAudioFormats(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDAudioFormats] = new DCWFDAudioFormats(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDVideoFormats:
-                        try { _set[3] = new DCWFDVideoFormats(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDVideoFormats] = new DCWFDVideoFormats(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFD3DVideoFormats:
-                        try { _set[4] = new DCWFD3DVideoFormats(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFD3DVideoFormats] = new DCWFD3DVideoFormats(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDContentProtection:
-                        try { _set[5] = new DCWFDContentProtection(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDContentProtection] = new DCWFDContentProtection(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDCoupledSinkInfo:
-                        try { _set[6] = new DCWFDCoupledSinkInfo(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDCoupledSinkInfo] = new DCWFDCoupledSinkInfo(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDExtendedCapability:
-                        try { _set[7] = new DCWFDExtendedCapability(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDExtendedCapability] = new DCWFDExtendedCapability(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDLocalIPAddress:
-                        try { _set[8] = new DCWFDLocalIPAddress(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDLocalIPAddress] = new DCWFDLocalIPAddress(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                     case DCWFDSubElementID.DCWFDSessionInfo:
-                        try { _set[9] = new DCWFDSessionInfo(displayIEs, i, len); }
+                        try { _set[(int)DCWFDSubElementID.DCWFDSessionInfo] = new DCWFDSessionInfo(displayIEs, i, len); }
                         catch (Exception) { }
                         break;
                 }
@@ -220,61 +220,61 @@ namespace Pritebex.DCWlan
 
         public DCWFDDeviceInfo DCWFDDeviceInfoSub
         {
-            get { return (DCWFDDeviceInfo)_set[0]; }
+            get { return (DCWFDDeviceInfo)_set[(int)DCWFDSubElementID.DCWFDDeviceInfo]; }
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDAssociatedBSSID DCWFDAssociatedBSSIDSub
         {
-            get { return (DCWFDAssociatedBSSID)_set[1];}
+            get { return (DCWFDAssociatedBSSID)_set[(int)DCWFDSubElementID.DCWFDAssociatedBSSID];}
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDAudioFormats DCWFDAudioFormatsSub
         {
-            get { return (DCWFDAudioFormats)_set[2]; }
+            get { return (DCWFDAudioFormats)_set[(int)DCWFDSubElementID.DCWFDAudioFormats]; }
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDVideoFormats DCWFDVideoFormatsSub
         {
-            get { return (DCWFDVideoFormats)_set[3]; }
+            get { return (DCWFDVideoFormats)_set[(int)DCWFDSubElementID.DCWFDVideoFormats]; }
             set { if (value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFD3DVideoFormats DCWFD3DVideoFormatsSub
         {
-            get { return (DCWFD3DVideoFormats)_set[4]; }
+            get { return (DCWFD3DVideoFormats)_set[(int)DCWFDSubElementID.DCWFD3DVideoFormats]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDContentProtection DCWFDContentProtectionSub
         {
-            get { return (DCWFDContentProtection)_set[5]; }
+            get { return (DCWFDContentProtection)_set[(int)DCWFDSubElementID.DCWFDContentProtection]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDCoupledSinkInfo DCWFDCoupledSinkInfoSub
         {
-            get { return (DCWFDCoupledSinkInfo)_set[6]; }
+            get { return (DCWFDCoupledSinkInfo)_set[(int)DCWFDSubElementID.DCWFDCoupledSinkInfo]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDExtendedCapability DCWFDExtendedCapabilitySub
         {
-            get { return (DCWFDExtendedCapability)_set[7]; }
+            get { return (DCWFDExtendedCapability)_set[(int)DCWFDSubElementID.DCWFDExtendedCapability]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDLocalIPAddress DCWFDLocalIPAddressSub
         {
-            get { return (DCWFDLocalIPAddress)_set[8]; }
+            get { return (DCWFDLocalIPAddress)_set[(int)DCWFDSubElementID.DCWFDLocalIPAddress]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
         public DCWFDSessionInfo DCWFDSessionInfoSub
         {
-            get { return (DCWFDSessionInfo)_set[9]; }
+            get { return (DCWFDSessionInfo)_set[(int)DCWFDSubElementID.DCWFDSessionInfo]; }
             set { if(value != null && this._wpaAdapter != null) { this._wpaAdapter.SetDisplayIEsCmd(((DCWFDInfoSubElement)value).ToIEString()); } }
         }
 
