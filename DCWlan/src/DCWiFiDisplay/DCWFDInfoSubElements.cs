@@ -195,7 +195,7 @@ namespace Pritebex.DCWiFiDisplay {
                 ret |= (ushort)WFDInfoBitMaps.AvailableForWFDSession;
             if (supportWSD)
                 ret |= (ushort)WFDInfoBitMaps.WSDSupport;
-            if (preferP2P == false)
+            if (!preferP2P)
                 ret |= (ushort)WFDInfoBitMaps.PreferConnTDLS;
             if (supportHDCP)
                 ret |= (ushort)WFDInfoBitMaps.HDCPSupport;

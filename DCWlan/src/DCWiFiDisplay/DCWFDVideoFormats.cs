@@ -190,7 +190,7 @@ namespace Pritebex.DCWiFiDisplay
             uint tmp32;
             byte Tmp8;
 
-            if (false == CheckBufferSize(displayIEs, start, len))
+            if (!CheckBufferSize(displayIEs, start, len))
             {
                 return false;
             }

@@ -99,7 +99,7 @@ namespace Pritebex.DCWlan
                     break;
                 }
             } // foreach
-            if (bExisted == false)
+            if (!bExisted)
             {
                 _props.Add(new DCDeviceProperties(fdDevice));
 

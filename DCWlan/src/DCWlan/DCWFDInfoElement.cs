@@ -408,7 +408,7 @@ namespace Pritebex.DCWlan
             if (coupledSinkByWFDSink) { retValue |= (UInt16)WFDInfoBitMaps.CoupledSinkSupport; }
             if (sessionAvailable) { retValue |= (UInt16)WFDInfoBitMaps.AvailableForWFDSession; }
             if (supportWSD) { retValue |= (UInt16)WFDInfoBitMaps.WSDSupport; }
-            if (preferP2P == false) { retValue |= (UInt16)WFDInfoBitMaps.PreferConnTDLS; }
+            if (!preferP2P) { retValue |= (UInt16)WFDInfoBitMaps.PreferConnTDLS; }
             if (supportHDCP) { retValue |= (UInt16)WFDInfoBitMaps.HDCPSupport; }
             if (supportSync) { retValue |= (UInt16)WFDInfoBitMaps.SyncSupport; }
 

@@ -196,7 +196,7 @@ namespace Pritebex.DCWlan
 	        byte temp1;
 	        UInt16 temp2;
 
-	        if(CheckBufferSize(displayIEs, start, len) == false)
+	        if(!CheckBufferSize(displayIEs, start, len))
 	        {
 		        return false;
 	        }
