@@ -12,8 +12,6 @@ public class DCWFDDeviceInfoDescriptor : DCWFDInfoSubElement {
         int i, j, k;
         if (!this.CheckBufferSize(displayIEs, start, len))
             return false;
-        if ((len < this._fieldSize) || ((displayIEs.Length - start) < this._fieldSize))
-            return false;
         mac = new byte[6];
         k = 0;
         while (k < 6) {
